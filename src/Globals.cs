@@ -80,6 +80,20 @@ namespace FaceProfiler {
 		public static double FixedOptBurden		= 0;
 		public static List<clsProfile> SelectedProfiles = new List<clsProfile>();
 
+		/// <summary>
+		/// Report types of Save As; each carries the ReportFormatCode of its format.
+		/// </summary>
+		public enum eReportType {
+			JobReportBurden			= ReferenceData.ReportFormatCode.JobReportTxt,
+			JobReportBurdenCSV		= ReferenceData.ReportFormatCode.JobReportCsv,
+			ProfileListReport		= ReferenceData.ReportFormatCode.ProfileListTxt,
+			ProfileListReportCSV	= ReferenceData.ReportFormatCode.ProfileListCsv,
+			ProfilePlots			= ReferenceData.ReportFormatCode.ProfilePlot,
+			SummaryPlot				= ReferenceData.ReportFormatCode.SummaryPlot,
+			XYmap					= ReferenceData.ReportFormatCode.XYmap,
+			Concise					= ReferenceData.ReportFormatCode.AllTypes
+		}
+
 		public static class Images {
 			// NOTE: These MUST match the actual file names AND case-sensitive
 			private static Bitmap LoadImg(string name) {

@@ -121,6 +121,11 @@ namespace FaceProfiler
 
 		public class CameraResolutionType : IComparable<CameraResolutionType>
 		{
+			/// <summary>
+			/// The lowest resolution, the same as the first entry of CameraResolutions.
+			/// </summary>
+			public static readonly CameraResolutionType cameraResLow = new CameraResolutionType(0, "640x480", 640, 480);
+
 			private int m_code;
 			private string m_name;
 			private int m_height;

@@ -66,10 +66,12 @@ namespace FaceProfiler
 			string codeBase = Assembly.GetExecutingAssembly().GetName().CodeBase;
 			string dirPath = Path.GetDirectoryName(codeBase);
 			// Path.GetDirectoryName turns that URI into "file:\C:\App". Removing the six
-			// characters of "file:\" leaves "C:\App". A path without that prefix is used
-			// unchanged.
+			// characters of "file:\" leaves "C:\App". On Mono it gives "file:/opt/App", and removing
+			// "file:" leaves "/opt/App". A path without either prefix is used unchanged.
 			if (dirPath.StartsWith(@"file:\"))
 				dirPath = dirPath.Substring(6);
+			else if (dirPath.StartsWith("file:/"))
+				dirPath = dirPath.Substring(5);
 			string fpePath = dirPath + @"\localstrings.resx";
 			string testPath;
 

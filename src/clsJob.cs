@@ -493,9 +493,8 @@ namespace FaceProfiler
             for (int i = 0; i <= Files.GetUpperBound(0); i++)
             {
                 sItem = Files[i];
-                // Strips the directory; this assumes DATA_DIR is exactly the prefix that GetFiles
-                // returns, trailing separator included.
-                sItem = sItem.Substring(Globals.DATA_DIR.Length); // v5.4.0 subbed constant
+                // Strips the directory, whichever separator GetFiles joined it with.
+                sItem = Path.GetFileName(sItem); // v5.4.0 subbed constant
                 try
                 {
                     if (ReadJob(sItem))

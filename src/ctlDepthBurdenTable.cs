@@ -170,7 +170,7 @@ namespace FaceProfiler
             txs.WriteLine(Strings.TXT_PROFILEDESCRIPTION + ": " + Globals.Profile.Note);
             txs.WriteLine(Strings.CAP_DATECREATED + " " + Globals.Profile.DateCreated);
             txs.WriteLine(Strings.CAP_DATEMODIFIED + " " + Globals.Profile.DateModified);
-            txs.WriteLine(LaserData.UnitsString);
+            txs.WriteLine(Utilities.UnitsString());
             txs.WriteLine("");
             LineStr = Strings.TXT_ORIGIN + ": X = " + Utilities.FormatNum(Globals.Profile.Origin.X, 2) + "  Y = " + Utilities.FormatNum(Globals.Profile.Origin.Y, 2) + "  Z = " + Utilities.FormatNum(Globals.Profile.Origin.Z, 2);
             txs.WriteLine(LineStr);

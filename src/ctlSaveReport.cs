@@ -616,6 +616,10 @@ namespace FaceProfiler
         /// </summary>
         private clsReportColumn[] reportColumns;
 
+        private enum bcolHeading { bcolDepth, bcolBurden }
+        private enum shotColHeading { shotColhDrillhole, shotColAz, shotColDistance, shotColInc, shotColTh, shotColX, shotColY, shotColZ, shotColNote }
+        private enum profileColHeading { profileColDrillHole, profileColProfile, profileColBenchHt, profileColDrillOffset, profileColDrillAngle, profileColSubDrill, profileColStemDepth, profileColToeHeight, profileColHoleDepth, profileColNote }
+
         private void initJobReportBurdenColumns()
         {
             // The array sizes must match the number of entries in the matching heading enum,
