@@ -1,11 +1,11 @@
 #!/usr/bin/env bash
 # Installs, builds and runs all tests: under mono, on an Xvfb display of their own, with HOME
 # in a scratch folder and a time limit over the whole run.
-set -e
+set -eo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/install.sh
 bash stubs/printer.sh
-dotnet build tests/FaceProfiler.Tests/FaceProfiler.Tests.csproj -nologo -v q
+dotnet build tests/FaceProfiler.Tests/FaceProfiler.Tests.csproj -nologo -v q -clp:ErrorsOnly
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 # The stand-in printer writes each job into the printing user's own home.
 export PDF_DIR="$(getent passwd "$(id -un)" | cut -d: -f6)/PDF"
@@ -17,7 +17,8 @@ trap 'kill $xvfb 2>/dev/null; rm -rf "$scratch"' EXIT
 sleep 1
 status=0
 HOME="$scratch" DISPLAY="$display" MONO_IOMAP=all timeout 1200 \
-  mono "$runner" tests/FaceProfiler.Tests/bin/Debug/net48/FaceProfiler.Tests.dll -noshadow -xml "$scratch/results.xml" || status=$?
+  mono "$runner" tests/FaceProfiler.Tests/bin/Debug/net48/FaceProfiler.Tests.dll -noshadow -xml "$scratch/results.xml" \
+  | grep -v "^Depth=" || status=$?
 if [ -f "$scratch/results.xml" ]; then
   total=$(grep -o '<assembly [^>]*' "$scratch/results.xml" | grep -o ' total="[0-9]*"' | grep -o '[0-9]*')
   failed=$(grep -o '<assembly [^>]*' "$scratch/results.xml" | grep -o ' failed="[0-9]*"' | grep -o '[0-9]*')

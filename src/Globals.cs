@@ -149,15 +149,16 @@ namespace FaceProfiler {
 
 		/// <summary>
 		/// With no job or an empty job name this is the base folder. Otherwise a per-job subfolder
-		/// is created if needed. The path always ends with a backslash.
+		/// is created if needed. The path always ends with a separator, the platform's own, since
+		/// report images are saved by the native graphics library, which takes a path as it is.
 		/// </summary>
 		public static string REPORT_DIR {
 			get {
-				string sDir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\FaceProfiler\";
+				string sDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "FaceProfiler") + Path.DirectorySeparatorChar;
 				if (Job==null || Job.Name.Length == 0) return sDir;
 				sDir += Job.Name;
 				if (!Directory.Exists(sDir)) Directory.CreateDirectory(sDir);
-				return sDir + @"\";
+				return sDir + Path.DirectorySeparatorChar;
 			}
 		}
 		public static void ReadAppSettings() {

@@ -546,6 +546,9 @@ namespace FaceProfiler
                 System.Windows.Forms.MessageBox.Show("DoProfileBMP:\n" + Ex.Message, Strings.APP_TITLE);
             }
 
+            // Released here: left to the finalizer, a drawing surface may be freed after its
+            // bitmap, which crashes Mono's graphics library.
+            if (G != null) G.Dispose();
             return PB;
         }
 
@@ -684,6 +687,7 @@ namespace FaceProfiler
 
             MScale.BitmapHeight = Height;
             MScale.BitmapWidth = Width;
+            MScale.ScaleInit();
             MScale.G = Graphics.FromImage(PB);
 
             G = Graphics.FromImage(PB);
@@ -727,6 +731,8 @@ namespace FaceProfiler
                 float textW = G.MeasureString(Strings.ERR_NOORIGINCOORDINATES, MyFont5).Width;
                 G.DrawString(Strings.ERR_NOORIGINCOORDINATES, MyFont5, System.Drawing.Brushes.Black, 300 - textW / 2, 300);
             }
+            G.Dispose();
+            MScale.G.Dispose();
             return PB;
 		}
 

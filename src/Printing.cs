@@ -66,6 +66,7 @@ namespace FaceProfiler
                         AddPageBreak();
                         AddProfileHeader();
                         AddPicture(Plotting.DoProfileBMP(675, 700, true, false, true, Globals.bHorizontalBurdenLines, Globals.bBurdenGrid, true));
+                        AddPageBreak();
                         AddBurdenRows();
                         if (PrintOptionShowShotTable)
                         {
@@ -76,6 +77,8 @@ namespace FaceProfiler
                     break;
                 case PrintReportTypeCode.ProfileList:
                     reportTitle = Strings.TXT_PROFILELIST;
+                    // The ten columns need the width of a landscape page.
+                    doc.DefaultPageSettings.Landscape = true;
                     List<string[]> rows = new List<string[]>();
                     foreach (clsProfile pr in Globals.SelectedProfiles)
                     {
