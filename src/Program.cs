@@ -52,6 +52,9 @@ namespace FaceProfiler
             // Reference data must exist before InitGlobals, which reads CameraResolutions[1].
             Globals.Reference = new ReferenceData();
             InitGlobals();
+            // Settings saved at an earlier Exit come back; on a first start there are none yet.
+            if (File.Exists(Globals.DATA_DIR + "FPDHsettings.cyvonex"))
+                ReadAppSettings();
             Utilities.Sounds.InitSounds();
             LaserData.HD = 0;
 

@@ -291,6 +291,7 @@ namespace FaceProfiler
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
+            DG_DeleteShot(sender, e);
         }
 
         private void btnReturn_Click(object sender, EventArgs e)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;
 using FaceProfiler.Properties;
@@ -1550,10 +1551,39 @@ namespace FaceProfiler
             ActivateControl(JobsMenu);
         }
 
+        /// <summary>
+        /// After an OK, deletes the files that Save As and the burden table's Save write (.txt,
+        /// .csv, .png) from the report folder and the per-job folders in it. The data folder, with
+        /// the jobs and settings, and the error log are left alone.
+        /// </summary>
         public void mnuUtilitiesDeleteReports_Click(object sender, EventArgs e)
         {
             if (CurrentControl.IsModal)
                 return;
+            if (MessageBox.Show(Strings.QRY_DELETEALLREPORTS, Strings.APP_TITLE, MessageBoxButtons.OKCancel,
+                                MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.OK)
+                return;
+            try
+            {
+                // The folder that REPORT_DIR starts from when no job is open.
+                string sReportDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "FaceProfiler");
+                List<string> lDirs = new List<string>(Directory.GetDirectories(sReportDir));
+                lDirs.Remove(Path.Combine(sReportDir, "Data"));
+                lDirs.Add(sReportDir);
+                foreach (string sDir in lDirs)
+                {
+                    foreach (string sFile in Directory.GetFiles(sDir))
+                    {
+                        string sExt = Path.GetExtension(sFile).ToLower();
+                        if (sExt == ".txt" || sExt == ".csv" || sExt == ".png")
+                            File.Delete(sFile);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("DeleteAllReports:\n" + ex.Message, Strings.APP_TITLE);
+            }
         }
 
         /// <summary>

@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FaceProfiler;
+using Xunit;
+
+namespace FaceProfiler.Tests
+{
+    public class JobTests
+    {
+        [Fact]
+        public void ShotTable_DeleteRemovesTheShotFromTableProfileAndFile()
+        {
+            App.Reset();
+            App.OpenProfile("Quarry.fp", "1", "1");
+            App.Ui(() => App.Main.mnuUtilitiesShotTable_Click(null, EventArgs.Empty));
+            DataGridView dg = App.Field<DataGridView>(App.Main.ShotTable, "DG");
+            int rows = App.Ui(() => dg.Rows.Count);
+            int row = App.Ui(() => dg.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "4").Index);
+
+            var boxes = App.Answering(DialogResult.OK, () =>
+            {
+                dg.CurrentCell = dg.Rows[row].Cells[4];
+                App.Click(App.Field<Control>(App.Main.ShotTable, "btnDelete"));
+            });
+
+            Assert.Equal(new[] { Strings.QRY_DELETESHOT }, boxes);
+            Assert.Equal(rows - 1, App.Ui(() => dg.Rows.Count));
+            Assert.DoesNotContain(Globals.Profile.Shots.Cast<clsShot>(), s => s.PointIdx == 4);
+            App.Ui(() => App.Click(App.Field<Control>(App.Main.ShotTable, "btnReturn")));
+            Assert.Equal(4, Globals.Profile.Shots.Count);
+            App.Ui(() => clsJob.ReadJob("Quarry.fp"));
+            Assert.Equal(new[] { 1, 2, 3, 5 }, Globals.Job.DrillHoles[1].Profiles[1].Shots.Cast<clsShot>().Select(s => s.PointIdx).OrderBy(i => i));
+        }
+
+        [Fact]
+        public void DeleteAllReports_DeletesReportFilesOnlyWhenConfirmed()
+        {
+            App.Reset();
+            string baseDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "FaceProfiler");
+            Directory.CreateDirectory(Path.Combine(baseDir, "Quarry"));
+            string[] reports = { Path.Combine(baseDir, "all.csv"), Path.Combine(baseDir, "Quarry", "R_Job_Report.txt"),
+                                 Path.Combine(baseDir, "Quarry", "R_XY.png") };
+            foreach (string f in reports)
+                File.WriteAllText(f, "report");
+            File.WriteAllText(Path.Combine(baseDir, "ErrorLog.xml"), "<log/>");
+
+            Assert.Equal(new[] { Strings.QRY_DELETEALLREPORTS },
+                App.Answering(DialogResult.Cancel, () => App.Main.mnuUtilitiesDeleteReports_Click(null, EventArgs.Empty)));
+            Assert.All(reports, f => Assert.True(File.Exists(f)));
+
+            App.Answering(DialogResult.OK, () => App.Main.mnuUtilitiesDeleteReports_Click(null, EventArgs.Empty));
+            Assert.All(reports, f => Assert.False(File.Exists(f)));
+            Assert.True(File.Exists(Path.Combine(baseDir, "ErrorLog.xml")));
+            Assert.Equal(2, App.Ui(() => clsJob.JobNames()).Count);
+        }
+
+        [Fact]
+        public void Settings_AreBackAfterExitAndANewStart()
+        {
+            App.Reset();
+            App.OpenProfile("Quarry.fp", "1", "1");
+            App.Ui(() =>
+            {
+                App.Main.mnuCalcDHfixed_Click(null, EventArgs.Empty);
+                App.Field<TextBox>(App.Main.CalcFixedAngle, "txtDrillIncrement").Text = "2.5";
+                App.Click(App.Field<Control>(App.Main.CalcFixedAngle, "btnEstimateFAOpt"));
+            });
+            App.Ui(() => App.Main.mnuMenuExit_Click(null, EventArgs.Empty));
+            App.WaitForExit();
+
+            // A new process starts with the field's own value.
+            Globals.DrillAngleIncrement = 5;
+            App.Reset();
+            App.OpenProfile("Quarry.fp", "1", "1");
+            App.Ui(() => App.Main.mnuCalcDHfixed_Click(null, EventArgs.Empty));
+            Assert.Equal("2.50", App.Field<TextBox>(App.Main.CalcFixedAngle, "txtDrillIncrement").Text);
+        }
+
+        [Fact]
+        public void JobList_AndCaptions_ShowThePlainJobName()
+        {
+            App.Reset();
+            Assert.Equal(new[] { "Bench5.fprd: 2 Drill Holes", "Quarry.fp: 2 Drill Holes" }, App.Ui(() => clsJob.JobNames()));
+            App.OpenJob("Quarry.fp");
+            Assert.Equal("Quarry", Globals.Job.Name);
+            Assert.Equal(Strings.CAP_JOB + " Quarry.fp", App.Main.DrillHoleMenu.lblControlCaption.Text);
+            Assert.EndsWith(Path.DirectorySeparatorChar + "Quarry" + Path.DirectorySeparatorChar, Globals.REPORT_DIR);
+        }
+    }
+}
