@@ -249,8 +249,10 @@ namespace FaceProfiler
                                     Globals.Profile.DrillShot = sh;
                                     Globals.Profile.bDrillShotActive = true;
                                     break;
+                                // A shot read back is not a new shot: the depth/burden table
+                                // read with its profile stays.
                                 default:
-                                    Globals.Profile.AddShot(sh);
+                                    Globals.Profile.Shots.Add(sh);
                                     break;
                             }
                         }

@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FaceProfiler;
+using Xunit;
+
+namespace FaceProfiler.Tests
+{
+    /// <summary>The plot, the tables and the map of an open profile.</summary>
+    public class ViewTests
+    {
+        [Fact]
+        public void DepthBurdenPlot_AClickOnTheFaceGivesItsDepthAndBurden()
+        {
+            App.Reset();
+            App.OpenProfile("Quarry.fp", "1", "1");
+            App.Ui(() => App.Handler(App.Main, "tsbPlot_Click"));
+            // The pixel row of the level 7 below the crest (Z 108, where the face stands at 37.5).
+            int y = (int)Math.Round((108 - Plotting.PBR.ScaleTop) / Plotting.PBR.FactorY);
+            double depth = 115 - (y * Plotting.PBR.FactorY + Plotting.PBR.ScaleTop);
+            List<string> boxes = App.Answering(DialogResult.OK, () =>
+                App.Handler(App.Main.DepthBurdenPlot, "PB_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, 200, y, 0)));
+
+            string[] lines = boxes.Single().Split('\n');
+            Assert.Equal(Strings.TXT_DEPTH + " = " + depth.ToString("0.00"), lines[0]);
+            // The hole stands 4 behind the crest at Y 44 and drops straight down.
+            Assert.Equal(44 - 37.5, double.Parse(lines[1].Substring(lines[1].IndexOf('=') + 1)), 0.05);
+        }
+
+        [Fact]
+        public void DepthBurdenTable_NoteReachesProfileAndFile_AndSaveWritesTheRows()
+        {
+            App.Reset();
+            App.OpenProfile("Quarry.fp", "1", "1");
+            ctlDepthBurdenTable table = App.Main.DepthBurdenTable;
+            App.Ui(() =>
+            {
+                App.Handler(App.Main, "tsbTable_Click");
+                DataGridView dg = App.Field<DataGridView>(table, "DG");
+                dg.CurrentCell = dg.Rows[3].Cells[2];
+                App.Handler(table, "DG_CellClick", new DataGridViewCellEventArgs(2, 3));
+                App.Field<TextBox>(table, "txtNote").Text = "Loose";
+                App.Click(App.Field<Control>(table, "btnYes"));
+            });
+            Assert.Equal("Loose", Globals.Profile.DB[4].Note);
+            Assert.Equal("Loose", App.Main.gds.Tables["DB"].Rows[3]["Note"]);
+            App.Ui(() => clsJob.ReadJob("Quarry.fp"));
+            Assert.Equal("Loose", Globals.Job.DrillHoles[1].Profiles[1].DB[4].Note);
+
+            List<string> boxes = App.Answering(DialogResult.OK, "Burden1", () => App.Click(App.Field<Control>(table, "btnSave")));
+            Assert.Equal(new[] { Strings.CAP_REPORTFILE, Strings.TXT_FILESAVED }, boxes);
+            string[] file = File.ReadAllLines(Globals.REPORT_DIR + "Burden1.txt");
+            string[] rows = file.SkipWhile(l => !l.StartsWith(" ====")).Skip(1).ToArray();
+            Assert.Equal(App.Main.gds.Tables["DB"].Rows.Count, rows.Length);
+            Assert.EndsWith("Loose", rows[3]);
+        }
+
+        [Fact]
+        public void ShotTable_NoteReachesTheShotAndTheFile()
+        {
+            App.Reset();
+            App.OpenProfile("Quarry.fp", "1", "1");
+            ctlShotTable shots = App.Main.ShotTable;
+            App.Ui(() =>
+            {
+                App.Main.mnuUtilitiesShotTable_Click(null, EventArgs.Empty);
+                DataGridView dg = App.Field<DataGridView>(shots, "DG");
+                int row = dg.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "3").Index;
+                dg.CurrentCell = dg.Rows[row].Cells[4];
+                App.Handler(shots, "DG_CellClick", new DataGridViewCellEventArgs(4, row));
+                App.Field<TextBox>(shots, "txtNote").Text = "Overhang";
+                App.Click(App.Field<Control>(shots, "btnYes"));
+            });
+            Assert.Equal("Overhang", Globals.Profile.Shots.Cast<clsShot>().Single(s => s.PointIdx == 3).Note);
+            App.Ui(() => clsJob.ReadJob("Quarry.fp"));
+            Assert.Equal("Overhang", Globals.Job.DrillHoles[1].Profiles[1].Shots.Cast<clsShot>().Single(s => s.PointIdx == 3).Note);
+        }
+
+        /// <summary>The pixel rows of the map that hold anything but white, its frame left out.</summary>
+        private static int[] DrawnRows(Bitmap map)
+        {
+            List<int> rows = new List<int>();
+            for (int y = 1; y < map.Height - 1; y++)
+                for (int x = 1; x < map.Width - 1; x++)
+                    if (map.GetPixel(x, y).GetBrightness() < 0.5)
+                    {
+                        rows.Add(y);
+                        break;
+                    }
+            return rows.ToArray();
+        }
+
+        [Fact]
+        public void XYMap_DrawsHolesAndProfiles_OrSaysThereAreNoOriginCoordinates()
+        {
+            App.Reset();
+            App.OpenProfile("Quarry.fp", "1", "1");
+            App.Ui(() => App.Handler(App.Main, "tsbXYMap_Click"));
+            int[] drawn = App.Ui(() => DrawnRows(new Bitmap(App.Field<PictureBox>(App.Main.XYMap, "PB").Image)));
+            // Three holes and three profiles, at several places on the map.
+            Assert.True(drawn.Max() - drawn.Min() > 100, "map rows " + drawn.Min() + " to " + drawn.Max());
+
+            App.Reset();
+            App.OpenProfile("Bench5.fprd", "Drill Hole 2", "Profile 1");
+            App.Ui(() => App.Handler(App.Main, "tsbXYMap_Click"));
+            drawn = App.Ui(() => DrawnRows(new Bitmap(App.Field<PictureBox>(App.Main.XYMap, "PB").Image)));
+            // Only the one line of text, at the row the map writes it.
+            Assert.NotEmpty(drawn);
+            Assert.All(drawn, y => Assert.InRange(y, 295, 320));
+        }
+    }
+}
