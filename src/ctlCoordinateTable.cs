@@ -43,6 +43,14 @@ namespace FaceProfiler
             }
 
             DG.DataSource = dt;
+        }
+
+        /// <summary>
+        /// Headers and the hidden Type column are set once the grid has made its columns, which
+        /// Mono does again when the screen shows.
+        /// </summary>
+        private void DG_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
             DG.Columns["X"].HeaderText = Strings.CAP_X;
             DG.Columns["Y"].HeaderText = Strings.CAP_Y;
             DG.Columns["Z"].HeaderText = Strings.CAP_Z;
@@ -99,6 +107,7 @@ namespace FaceProfiler
             this.DG.ScrollBars = ScrollBars.Vertical;
             this.DG.Size = new Size(531, 487);
             this.DG.TabIndex = 1;
+            this.DG.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(this.DG_DataBindingComplete);
             // 
             // btnReturn
             // 
