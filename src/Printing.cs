@@ -60,6 +60,7 @@ namespace FaceProfiler
                     {
                         // Prepared as the saved job report prepares each profile.
                         Globals.Profile = p;
+                        Globals.DrillHole = p.DrillHole;
                         p.DepthIncrement = PrintOptionDepthIncrement;
                         p.CalculateFaceY();
                         Globals.frmMain.LoadBurdenDT();
@@ -153,8 +154,8 @@ namespace FaceProfiler
         {
             clsProfile p = Globals.Profile;
             AddLine(Strings.TXT_JOB + ": " + Globals.Job.Name);
-            AddLine(Strings.CAP_DRILLHOLE + " " + p.ParentDrillHoleName);
-            AddLine(Strings.CAP_DRILLHOLEDESCRIPTION + " " + p.DrillHole.Note);
+            AddLine(Strings.CAP_DRILLHOLE + " " + Globals.DrillHole.Name);
+            AddLine(Strings.CAP_DRILLHOLEDESCRIPTION + " " + Globals.DrillHole.Note);
             AddLine(Strings.CAP_PROFILE + " " + p.Name);
             AddLine(Strings.CAP_PROFILEDESCRIPTION + " " + p.Note);
             AddLine(Strings.CAP_DATECREATED + " " + p.DateCreated);

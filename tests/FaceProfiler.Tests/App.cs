@@ -8,10 +8,21 @@ using System.Windows.Forms;
 using FaceProfiler;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace FaceProfiler.Tests
 {
+    /// <summary>Every test class shares the one program, which ends after the last test.</summary>
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<ProgramCollection.Closer>
+    {
+        public class Closer : IDisposable
+        {
+            public void Dispose()
+            {
+                App.Stop();
+            }
+        }
+    }
+
     /// <summary>
     /// Runs the program through its own entry point on a thread of its own, and lets the tests
     /// drive it on that thread as a user would: clicks, typed answers, message boxes answered.
@@ -38,6 +49,15 @@ namespace FaceProfiler.Tests
                 Assert.True(DateTime.Now < end, "the main window did not open");
                 Thread.Sleep(50);
             }
+        }
+
+        /// <summary>Ends the program, as after the last test.</summary>
+        public static void Stop()
+        {
+            if (uiThread == null || !uiThread.IsAlive)
+                return;
+            Ui(() => Application.Exit());
+            WaitForExit();
         }
 
         /// <summary>Waits until the program has ended (after Exit).</summary>
@@ -138,6 +158,12 @@ namespace FaceProfiler.Tests
                 }
             });
             return seen;
+        }
+
+        /// <summary>Text typed into a box of a screen.</summary>
+        public static void Type(Control screen, string box, string text)
+        {
+            Ui(() => Field<TextBox>(screen, box).Text = text);
         }
 
         /// <summary>A click on a control, as the mouse gives it.</summary>

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace FaceProfiler.Tests
 {
+    [Collection("Program")]
     public class JobTests
     {
         [Fact]

@@ -10,6 +10,7 @@ using Xunit;
 
 namespace FaceProfiler.Tests
 {
+    [Collection("Program")]
     public class ReportTests
     {
         /// <summary>Opens Quarry.fp and ticks every profile on the reports screen.</summary>
@@ -107,7 +108,6 @@ namespace FaceProfiler.Tests
                 Assert.Equal(expected[i], PrintedPages(DialogResult.OK, () => App.Click(print)));
             }
 
-            App.Ui(() => App.Main.mnuMenuJobs_Click(null, EventArgs.Empty));
             App.Reset();
             App.OpenProfile("Quarry.fp", "1", "1");
             App.Ui(() => App.Handler(App.Main, "tsbPlot_Click"));

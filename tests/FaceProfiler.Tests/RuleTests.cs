@@ -7,6 +7,7 @@ using Xunit;
 namespace FaceProfiler.Tests
 {
     /// <summary>The rules the jobs rest on.</summary>
+    [Collection("Program")]
     public class RuleTests
     {
         [Fact]

@@ -11,6 +11,7 @@ using Xunit;
 namespace FaceProfiler.Tests
 {
     /// <summary>The screens of an open job, driven as a user would drive them.</summary>
+    [Collection("Program")]
     public class ScreenTests
     {
         /// <summary>The face of Quarry.fp, hole 1, profile 1, as (Z, Y) from crest to toe.</summary>
@@ -23,11 +24,6 @@ namespace FaceProfiler.Tests
                 if (z <= Face[i, 0] && z >= Face[i + 1, 0])
                     return Face[i + 1, 1] + (Face[i, 1] - Face[i + 1, 1]) * (z - Face[i + 1, 0]) / (Face[i, 0] - Face[i + 1, 0]);
             throw new ArgumentOutOfRangeException("z");
-        }
-
-        private static void Type(Control screen, string box, string text)
-        {
-            App.Ui(() => App.Field<TextBox>(screen, box).Text = text);
         }
 
         private static string ProfileField(string job, string profileLineStart, int field)
@@ -108,7 +104,7 @@ namespace FaceProfiler.Tests
                 App.Field<CheckBox>(adjust, "chkAdjustAngle").Checked = true;
                 App.Field<CheckBox>(adjust, "chkAdjustOffset").Checked = true;
             });
-            Type(adjust, "txtStemDepth", "5");
+            App.Type(adjust, "txtStemDepth", "5");
             Assert.Equal(5, Globals.Profile.StemDepth);
             Assert.Equal("5", ProfileField("Quarry.fp", "PR!1!", 12));
 
@@ -119,7 +115,7 @@ namespace FaceProfiler.Tests
             Assert.False(Globals.Profile.StemAdjustAngle || Globals.Profile.StemAdjustOffset);
 
             App.Ui(() => App.Field<CheckBox>(adjust, "chkAdjustToe").Checked = true);
-            Type(adjust, "txtToeHeight", "5");
+            App.Type(adjust, "txtToeHeight", "5");
             Assert.True(Globals.Profile.ToeHeightActive);
             Assert.Equal("5", ProfileField("Quarry.fp", "PR!1!", 4));
 
@@ -135,11 +131,11 @@ namespace FaceProfiler.Tests
             App.Reset();
             App.OpenProfile("Quarry.fp", "1", "1");
             ctlCalcBurden burden = App.Main.CalcBurden;
-            App.Ui(() => App.Main.Handler("mnuCalculateEnterHole_Click"));
-            Type(burden, "txtDrillOffset", "4");
-            Type(burden, "txtDrillAngle", "0");
-            Type(burden, "txtDepthIncrement", "1.5");
-            Type(burden, "txtSubdrill", "1");
+            App.Ui(() => App.Handler(App.Main, "mnuCalculateEnterHole_Click"));
+            App.Type(burden, "txtDrillOffset", "4");
+            App.Type(burden, "txtDrillAngle", "0");
+            App.Type(burden, "txtDepthIncrement", "1.5");
+            App.Type(burden, "txtSubdrill", "1");
             App.Ui(() => App.Click(App.Field<Control>(burden, "btnTable")));
 
             Assert.True(App.Main.DepthBurdenTable.Visible);
@@ -159,13 +155,9 @@ namespace FaceProfiler.Tests
         }
     }
 
+    [Collection("Program")]
     public class CalculationTests
     {
-        private static void Type(Control screen, string box, string text)
-        {
-            App.Ui(() => App.Field<TextBox>(screen, box).Text = text);
-        }
-
         [Fact]
         public void DrillHole_OptimumAndMinimumFollowTheFace_AndNeedFourShots()
         {
@@ -173,7 +165,7 @@ namespace FaceProfiler.Tests
             App.OpenProfile("Quarry.fp", "1", "1");
             ctlCalcDrillHole calc = App.Main.CalcDrillHole;
             App.Ui(() => App.Main.mnuCalculateDrillHole_Click(null, EventArgs.Empty));
-            Type(calc, "txtBurden", "4");
+            App.Type(calc, "txtBurden", "4");
             App.Ui(() => App.Click(App.Field<Control>(calc, "btnCalcOpt")));
             // The regression of the face on depth: Y = 39.967 - 0.3287 depth, so the hole leans
             // 18.20 degrees and stands 4 / cos(18.2) - 0.033 behind the crest.
@@ -189,7 +181,7 @@ namespace FaceProfiler.Tests
             App.Reset();
             App.OpenProfile("Quarry.fp", "2", "1");
             App.Ui(() => App.Main.mnuCalculateDrillHole_Click(null, EventArgs.Empty));
-            Type(calc, "txtBurden", "4");
+            App.Type(calc, "txtBurden", "4");
             List<string> boxes = App.Answering(DialogResult.OK, () => App.Click(App.Field<Control>(calc, "btnCalcOpt")));
             Assert.Equal(new[] { Strings.ERR_MUSTHAVETWOFACESHOTS }, boxes);
             Assert.Equal(0, Globals.Profile.DrillAngle);
@@ -202,26 +194,18 @@ namespace FaceProfiler.Tests
             App.OpenProfile("Quarry.fp", "1", "1");
             ctlCalcFixedAngle calc = App.Main.CalcFixedAngle;
             App.Ui(() => App.Main.mnuCalcDHfixed_Click(null, EventArgs.Empty));
-            Type(calc, "txtMinBurden", "4");
-            Type(calc, "txtDrillIncrement", "5");
-            Type(calc, "txtMaxAngle", "25");
+            App.Type(calc, "txtMinBurden", "4");
+            App.Type(calc, "txtDrillIncrement", "5");
+            App.Type(calc, "txtMaxAngle", "25");
             App.Ui(() => App.Click(App.Field<Control>(calc, "btnEstimateFAOpt")));
             // The face gives 18.2 degrees; the nearest step of 5 is 20.
             Assert.Equal(20, Globals.Profile.DrillAngle);
             Assert.True(App.Field<Control>(calc, "btnTable").Enabled);
 
-            Type(calc, "txtMaxAngle", "50");
+            App.Type(calc, "txtMaxAngle", "50");
             List<string> boxes = App.Answering(DialogResult.OK, () => App.Click(App.Field<Control>(calc, "btnEstimateFAOpt")));
             Assert.Equal(new[] { Strings.ERR_INVALIDMAXDRILLANGLE }, boxes);
             Assert.Equal(25, Globals.MaxDrillAngle);
-        }
-    }
-
-    internal static class FormExtensions
-    {
-        public static void Handler(this frmMain main, string name)
-        {
-            App.Handler(main, name);
         }
     }
 }

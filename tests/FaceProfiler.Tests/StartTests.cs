@@ -6,6 +6,7 @@ using Xunit;
 
 namespace FaceProfiler.Tests
 {
+    [Collection("Program")]
     public class StartTests
     {
         [Fact]

@@ -11,6 +11,7 @@ using Xunit;
 namespace FaceProfiler.Tests
 {
     /// <summary>The plot, the tables and the map of an open profile.</summary>
+    [Collection("Program")]
     public class ViewTests
     {
         [Fact]
