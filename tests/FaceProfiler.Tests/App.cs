@@ -46,6 +46,14 @@ namespace FaceProfiler.Tests
             DateTime end = DateTime.Now.AddSeconds(60);
             while (Globals.frmMain == null || !Globals.frmMain.IsHandleCreated || !Globals.frmMain.Visible)
             {
+                // A box shown before the main window is closed, not left waiting, and fails the start.
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                if (box != null)
+                {
+                    string text = box.Text;
+                    box.Invoke(new Action(() => box.Close()));
+                    Assert.Fail("the start showed a box: " + text);
+                }
                 Assert.True(DateTime.Now < end, "the main window did not open");
                 Thread.Sleep(50);
             }
@@ -54,7 +62,7 @@ namespace FaceProfiler.Tests
         /// <summary>Ends the program, as after the last test.</summary>
         public static void Stop()
         {
-            if (uiThread == null || !uiThread.IsAlive)
+            if (uiThread == null || !uiThread.IsAlive || Main == null)
                 return;
             Ui(() => Application.Exit());
             WaitForExit();

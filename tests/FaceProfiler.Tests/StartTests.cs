@@ -12,7 +12,8 @@ namespace FaceProfiler.Tests
         [Fact]
         public void Start_ShowsTheStartScreenWithTheMenusInEnglish()
         {
-            App.Reset();
+            App.Stop();
+            App.Start();
             XDocument resx = XDocument.Load(System.IO.Path.Combine(App.TestDir, "localstrings.resx"));
             string text = resx.Root.Elements("data").First(d => (string)d.Attribute("name") == "MNU_UTILITIES").Element("value").Value;
 
@@ -23,7 +24,7 @@ namespace FaceProfiler.Tests
             // No message box was left open by the start.
             Assert.Single(App.Ui(() => Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray()));
         }
-    
+
         [Fact]
         public void OpenJob_ReadsTheHolesProfilesAndShotsOfBothFileKinds()
         {
