@@ -702,10 +702,11 @@ namespace FaceProfiler
                 {
                     foreach (clsProfile Profile in DH.Profiles)
                     {
+                        // The origin and every shot widen the map scale, so each mark drawn below
+                        // lands inside the map.
+                        MScale.ScalePoint(ref Profile.Origin.X3d, ref Profile.Origin.Y3d);
                         foreach (clsShot S in Profile.Shots)
                         {
-                            // Every shot's X3d and Y3d are scaled in place before drawing, so the
-                            // stored map values are replaced by scaled ones.
                             MScale.ScalePoint(ref S.X3d, ref S.Y3d);
                         }
                     }

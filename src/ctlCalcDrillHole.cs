@@ -228,6 +228,8 @@ namespace FaceProfiler
         {
             if (!txtBurden.Valid())
                 return;
+            if (!txtDepthIncrement.Valid())
+                return;
 
             // Fewer than four shots stops the calculation with the two-face-shots message; the
             // burden is not stored in that case.
@@ -239,8 +241,8 @@ namespace FaceProfiler
 
             try
             {
-                // Opt and Min differ only in this flag and the depth increment check; everything
-                // else runs the same steps in the same order.
+                // Opt and Min differ only in this flag; everything else runs the same steps in the
+                // same order.
                 Globals.bMinBurden = false;
                 Globals.Profile.Burden = txtBurden.ValueAsDouble;
                 Globals.Job.Burden = txtBurden.ValueAsDouble;
@@ -273,7 +275,6 @@ namespace FaceProfiler
         {
             if (!txtBurden.Valid())
                 return;
-            // Only the Min calculation checks the depth increment; Opt stores it unchecked.
             if (!txtDepthIncrement.Valid())
                 return;
 

@@ -54,6 +54,7 @@ namespace FaceProfiler
             this.txtMaxAngle.ValueAsDouble = global::FaceProfiler.Globals.MaxDrillAngle;
             this.txtMinBurden.ValueAsDouble = global::FaceProfiler.Globals.Profile.Burden;
             this.txtStemDepth.ValueAsDouble = global::FaceProfiler.Globals.Profile.StemDepth;
+            this.txtSubdrill.ValueAsDouble = global::FaceProfiler.Globals.Profile.SubDrill;
             // This screen is recorded as the main form's previous control.
             Globals.frmMain.PreviousControl = this;
        }

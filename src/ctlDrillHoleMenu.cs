@@ -118,12 +118,12 @@ namespace FaceProfiler
 
         public override void InitControl()
         {
-            // No drill hole or profile is current on this screen, so the profiles menu is
-            // disabled.
+            // No drill hole or profile is current on this screen, so the menus are in the
+            // job-level state.
             Globals.Profile = null;
             Globals.DrillHole = null;
 
-            Globals.frmMain.mnuMenuProfiles.Enabled = false;
+            Globals.frmMain.DisableMenus();
         }
 
         public void LoadJob(string strJobName)

@@ -292,6 +292,7 @@ namespace FaceProfiler
         private void btnDelete_Click(object sender, EventArgs e)
         {
             DG_DeleteShot(sender, e);
+            btnDelete.Visible = false;
         }
 
         private void btnReturn_Click(object sender, EventArgs e)

@@ -1041,7 +1041,7 @@ namespace FaceProfiler
                         }
                         else
                         {
-                            if (bFound2 && FaceXY.Y >= Globals.Profile.Toe.Z &&
+                            if (bFound2 && FaceXY.Y >= Globals.Profile.Toe.Y &&
                                 (FaceXY.Y <= (Globals.Profile.DrillShot != null && Globals.Profile.bDrillShotActive
                                             ? Globals.Profile.DrillShot.Y
                                             : Globals.Profile.Crest.Y)))

@@ -20,13 +20,17 @@ namespace FaceProfiler.Tests
             int rows = App.Ui(() => dg.Rows.Count);
             int row = App.Ui(() => dg.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "4").Index);
 
+            Control delete = App.Field<Control>(App.Main.ShotTable, "btnDelete");
             var boxes = App.Answering(DialogResult.OK, () =>
             {
-                dg.CurrentCell = dg.Rows[row].Cells[4];
-                App.Click(App.Field<Control>(App.Main.ShotTable, "btnDelete"));
+                dg.CurrentCell = dg.Rows[row].Cells[0];
+                App.Handler(App.Main.ShotTable, "DG_CellClick", new DataGridViewCellEventArgs(0, row));
+                App.Click(delete);
             });
 
             Assert.Equal(new[] { Strings.QRY_DELETESHOT }, boxes);
+            // The row after it can be the toe, which is never deleted: the button waits for a click.
+            Assert.False(App.Ui(() => delete.Visible));
             Assert.Equal(rows - 1, App.Ui(() => dg.Rows.Count));
             Assert.DoesNotContain(Globals.Profile.Shots.Cast<clsShot>(), s => s.PointIdx == 4);
             App.Ui(() => App.Click(App.Field<Control>(App.Main.ShotTable, "btnReturn")));

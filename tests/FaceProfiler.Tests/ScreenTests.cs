@@ -126,6 +126,17 @@ namespace FaceProfiler.Tests
         }
 
         [Fact]
+        public void DrillHoleMenu_OffersNothingThatNeedsAProfile()
+        {
+            App.Reset();
+            App.OpenProfile("Quarry.fp", "1", "1");
+            App.Ui(() => App.Main.mnuMenuDrillHoles_Click(null, EventArgs.Empty));
+            Assert.True(App.Main.DrillHoleMenu.Visible);
+            Assert.False(App.Field<ToolStripItem>(App.Main, "mnuCalculate").Enabled);
+            Assert.False(App.Field<ToolStripItem>(App.Main, "tsbXYMap").Enabled);
+        }
+
+        [Fact]
         public void Burden_TableStepsDownTheHoleWithTheFacesBurdens()
         {
             App.Reset();
@@ -142,7 +153,7 @@ namespace FaceProfiler.Tests
             DataRow[] rows = App.Main.gds.Tables["DB"].Rows.Cast<DataRow>().ToArray();
             Assert.Equal(new[] { 0, 1.5, 3, 4.5, 6, 7.5, 9, 10.5, 12, 13.5, 15, 16 }, rows.Select(r => double.Parse((string)r["Depth"])));
             Assert.Equal(4.0, double.Parse((string)rows[0]["Burden"]));
-            for (int i = 1; i < 10; i++)
+            for (int i = 1; i <= 10; i++)
             {
                 double depth = double.Parse((string)rows[i]["Depth"]);
                 Assert.Equal(44 - FaceY(115 - depth), double.Parse((string)rows[i]["Burden"]), 0.0051);
@@ -178,6 +189,12 @@ namespace FaceProfiler.Tests
             Assert.Equal(18.2, Globals.Profile.DrillAngle);
             Assert.Equal(4.316, Globals.Profile.DrillOffset, 0.001);
 
+            // Opt, as Min, refuses an empty depth increment instead of stepping by 0.
+            App.Type(calc, "txtDepthIncrement", "");
+            IAsyncResult opt = App.Main.BeginInvoke(new Action(() => App.Click(App.Field<Control>(calc, "btnCalcOpt"))));
+            Assert.True(opt.AsyncWaitHandle.WaitOne(10000), "Calc Opt did not return");
+            Assert.Equal(1, Globals.Profile.DepthIncrement);
+
             App.Reset();
             App.OpenProfile("Quarry.fp", "2", "1");
             App.Ui(() => App.Main.mnuCalculateDrillHole_Click(null, EventArgs.Empty));
@@ -201,6 +218,7 @@ namespace FaceProfiler.Tests
             // The face gives 18.2 degrees; the nearest step of 5 is 20.
             Assert.Equal(20, Globals.Profile.DrillAngle);
             Assert.True(App.Field<Control>(calc, "btnTable").Enabled);
+            Assert.Equal(1, Globals.Profile.SubDrill);
 
             App.Type(calc, "txtMaxAngle", "50");
             List<string> boxes = App.Answering(DialogResult.OK, () => App.Click(App.Field<Control>(calc, "btnEstimateFAOpt")));

@@ -87,12 +87,29 @@ namespace FaceProfiler.Tests
             List<int> rows = new List<int>();
             for (int y = 1; y < map.Height - 1; y++)
                 for (int x = 1; x < map.Width - 1; x++)
-                    if (map.GetPixel(x, y).GetBrightness() < 0.5)
+                    if (Dark(map, x, y))
                     {
                         rows.Add(y);
                         break;
                     }
             return rows.ToArray();
+        }
+
+        private static bool Dark(Bitmap map, int x, int y)
+        {
+            return map.GetPixel(x, y).GetBrightness() < 0.5;
+        }
+
+        /// <summary>The drill-hole crosses on the map: an X of 5 by 5 pixels.</summary>
+        private static int Crosses(Bitmap map)
+        {
+            int count = 0;
+            for (int y = 2; y < map.Height - 2; y++)
+                for (int x = 2; x < map.Width - 2; x++)
+                    if (Dark(map, x, y) && Dark(map, x - 2, y - 2) && Dark(map, x + 2, y + 2) && Dark(map, x - 2, y + 2)
+                        && Dark(map, x + 2, y - 2) && !Dark(map, x, y - 2) && !Dark(map, x - 2, y))
+                        count++;
+            return count;
         }
 
         [Fact]
@@ -104,6 +121,8 @@ namespace FaceProfiler.Tests
             int[] drawn = App.Ui(() => DrawnRows(new Bitmap(App.Field<PictureBox>(App.Main.XYMap, "PB").Image)));
             // Three holes and three profiles, at several places on the map.
             Assert.True(drawn.Max() - drawn.Min() > 100, "map rows " + drawn.Min() + " to " + drawn.Max());
+            // The origins stand some 40 m out from the faces; each profile's cross is on the map.
+            Assert.Equal(3, App.Ui(() => Crosses(new Bitmap(App.Field<PictureBox>(App.Main.XYMap, "PB").Image))));
 
             App.Reset();
             App.OpenProfile("Bench5.fprd", "Drill Hole 2", "Profile 1");
