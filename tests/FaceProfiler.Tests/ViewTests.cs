@@ -119,7 +119,7 @@ namespace FaceProfiler.Tests
             App.OpenProfile("Quarry.fp", "1", "1");
             App.Ui(() => App.Handler(App.Main, "tsbXYMap_Click"));
             int[] drawn = App.Ui(() => DrawnRows(new Bitmap(App.Field<PictureBox>(App.Main.XYMap, "PB").Image)));
-            // Three holes and three profiles, at several places on the map.
+            // Three origins and three crests (two holes), at several places on the map.
             Assert.True(drawn.Max() - drawn.Min() > 100, "map rows " + drawn.Min() + " to " + drawn.Max());
             // The origins stand some 40 m out from the faces; each profile's cross is on the map.
             Assert.Equal(3, App.Ui(() => Crosses(new Bitmap(App.Field<PictureBox>(App.Main.XYMap, "PB").Image))));
