@@ -230,7 +230,7 @@ namespace FaceProfiler
                 else
                 {
                     mFactorX = -mFactorY;
-                    mScaleLeft = mScaleLeft - (mMapWidth * mFactorX - mPlotWidth) / 2;
+                    mScaleLeft = mScaleLeft - (mMapWidth * mFactorX - mPlotWidth * 1.1) / 2;
                 }
             }
             else

@@ -112,6 +112,18 @@ namespace FaceProfiler.Tests
             return count;
         }
 
+        /// <summary>The crest marks on the map: a plus of two 6 by 2 pixel bars.</summary>
+        private static int Pluses(Bitmap map)
+        {
+            int count = 0;
+            for (int y = 2; y < map.Height - 3; y++)
+                for (int x = 2; x < map.Width - 3; x++)
+                    if (Dark(map, x - 2, y) && Dark(map, x + 3, y) && Dark(map, x, y - 2) && Dark(map, x, y + 3)
+                        && !Dark(map, x - 2, y - 2) && !Dark(map, x + 3, y + 3))
+                        count++;
+            return count;
+        }
+
         [Fact]
         public void XYMap_DrawsHolesAndProfiles_OrSaysThereAreNoOriginCoordinates()
         {
@@ -123,6 +135,8 @@ namespace FaceProfiler.Tests
             Assert.True(drawn.Max() - drawn.Min() > 100, "map rows " + drawn.Min() + " to " + drawn.Max());
             // The origins stand some 40 m out from the faces; each profile's cross is on the map.
             Assert.Equal(3, App.Ui(() => Crosses(new Bitmap(App.Field<PictureBox>(App.Main.XYMap, "PB").Image))));
+            // Save As and print draw a square map; the right-most mark, hole 1 profile 2's crest, is whole on it too.
+            Assert.Equal(3, App.Ui(() => Pluses(Plotting.DrawXYonBMP(300, 300))));
 
             App.Reset();
             App.OpenProfile("Bench5.fprd", "Drill Hole 2", "Profile 1");
