@@ -32,9 +32,9 @@ namespace FaceProfiler
                 XmlSerializer ser = new XmlSerializer(erl.GetType());
                 StreamReader sr;
                 if (File.Exists(Globals.ERROR_LOG)) {
-                    sr = new StreamReader(Globals.ERROR_LOG);
-                    erl_old = (List<ErrorRecord>)ser.Deserialize(sr);
-                    sr.Close();
+                    using (sr = new StreamReader(Globals.ERROR_LOG)) {
+                        erl_old = (List<ErrorRecord>)ser.Deserialize(sr);
+                    }
                 }
                 DateTime dif = DateTime.Now.Subtract(new TimeSpan(30, 0, 0, 0)); // 30 days ago
                 foreach (ErrorRecord er in erl_old) {

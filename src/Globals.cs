@@ -167,6 +167,7 @@ namespace FaceProfiler {
 			DATA_DIR = Directory.GetParent(Environment.GetFolderPath(Environment.SpecialFolder.Personal)).FullName + @"\FaceProfiler\Data\";
 			if (!Directory.Exists(DATA_DIR)) Directory.CreateDirectory(DATA_DIR);
 			ERROR_LOG = DATA_DIR + "ErrorLog.xml";
+			SETTINGS_FILE = DATA_DIR + "FPsettings.cyvonex";
 			try {
 				StreamReader objReader = new StreamReader(SETTINGS_FILE);
 				string strProfile = objReader.ReadLine();

@@ -96,6 +96,7 @@ namespace FaceProfiler
                 // The registry value overrides the default; it is not checked for existence here.
                 Globals.DATA_DIR = (String)rkLocation.GetValue("InitDir", 
                     Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\FaceProfiler\Data\");
+                rkLocation.Close();
             }
             catch
             {
@@ -139,11 +140,9 @@ namespace FaceProfiler
                 Globals.bProfileNote = Boolean.Parse(A[6]);
                 Globals.bOriginCoords = Boolean.Parse(A[7]);
                 Globals.bPlotFloorShots = Boolean.Parse(A[8]);
-                // A few numbers parse with the current culture while they were written with en-US,
-                // so a comma-decimal locale misreads them.
-                Globals.DrillAngle = Double.Parse(A[9]);
+                Globals.DrillAngle = Double.Parse(A[9], Globals.USA);
                 Globals.DrillAngleIncrement = Double.Parse(A[10], Globals.USA);
-                Globals.DrillOffset = Double.Parse(A[11]);
+                Globals.DrillOffset = Double.Parse(A[11], Globals.USA);
                 Globals.MaxDrillAngle = Double.Parse(A[12], Globals.USA);
                 Globals.DefaultStemDepth = Double.Parse(A[13], Globals.USA);
                 Globals.bFixedMin = Boolean.Parse(A[14]);
@@ -173,15 +172,15 @@ namespace FaceProfiler
             writeStr = LaserData.CommPort + "|" +
                 LaserData.Grads.ToString(Globals.USA) + "|" +
                 LaserData.Meters.ToString(Globals.USA) + "|" +
-                LaserData.InstHT.ToString("n", Globals.USA) + "|" +
-                LaserData.TargetHT.ToString("n", Globals.USA) + "|" +
+                LaserData.InstHT.ToString("G", Globals.USA) + "|" +
+                LaserData.TargetHT.ToString("G", Globals.USA) + "|" +
                 Globals.License + "|" +
                 Globals.bProfileNote.ToString(Globals.USA) + "|" +
                 Globals.bOriginCoords.ToString(Globals.USA) + "|" +
                 Globals.bPlotFloorShots.ToString(Globals.USA) + "|" +
-                Globals.DrillAngle.ToString("n", Globals.USA) + "|" +
-                Globals.DrillAngleIncrement.ToString("n", Globals.USA) + "|" +
-                Globals.DrillOffset.ToString("n", Globals.USA) + "|" +
+                Globals.DrillAngle.ToString("G", Globals.USA) + "|" +
+                Globals.DrillAngleIncrement.ToString("G", Globals.USA) + "|" +
+                Globals.DrillOffset.ToString("G", Globals.USA) + "|" +
                 Globals.MaxDrillAngle.ToString("G", Globals.USA) + "|" +
                 Globals.DefaultStemDepth.ToString("G", Globals.USA) + "|" +
                 Globals.bFixedMin.ToString(Globals.USA) + "|" +
@@ -204,6 +203,7 @@ namespace FaceProfiler
             {
                 RegistryKey rkLocation = Registry.CurrentUser.CreateSubKey(@"Software\CYVONEX\FaceProfiler");
                 rkLocation.SetValue("InitDir", Globals.DATA_DIR);
+                rkLocation.Close();
             }
             catch (Exception ex)
             {

@@ -131,6 +131,7 @@ namespace FaceProfiler
 					strValue = "";
 				}
 			}
+			r.Close();
 
 			// Every field is assigned only after the whole file has been read. A key that appears
 			// anywhere in the file is therefore found, whatever its position.
@@ -182,7 +183,7 @@ namespace FaceProfiler
 			CAP_BURDENGRID = fpS("CAP_BURDENGRID");
 			CAP_BURDENINTERVAL = fpS("CAP_BURDENINTERVAL");
 			CAP_BURDENTABLE = fpS("CAP_BURDENTABLE");
-			CAP_CALCULATEBURDEN = fpS("CAP_ENTERHOLELOCATION");
+			CAP_CALCULATEBURDEN = fpS("CAP_CALCULATEBURDEN");
 			CAP_CHECKPROFILESFORREPORT = fpS("CAP_CHECKPROFILESFORREPORT");
 			CAP_CHOOSEDRILLHOLE = fpS("CAP_CHOOSEDRILLHOLE");
 			CAP_CHOOSEJOB = fpS("CAP_CHOOSEJOB");

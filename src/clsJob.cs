@@ -197,10 +197,11 @@ namespace FaceProfiler
         public static Boolean ReadJob(String JobName)
         {
             String line = "";
+            StreamReader sr = null;
             try
             {
                 Globals.Job = new clsJob();
-                StreamReader sr = new StreamReader(Globals.DATA_DIR + JobName); // v5.4.0 subbed constant
+                sr = new StreamReader(Globals.DATA_DIR + JobName); // v5.4.0 subbed constant
                 // The first line is always the job header; a name ending in neither ".fp" nor
                 // ".fprd" reads only this line.
                 line = sr.ReadLine();
@@ -321,6 +322,7 @@ namespace FaceProfiler
             }
             catch (Exception ex)
             {
+                if (sr != null) sr.Close();
                 ErrorRecorder.LogError(ex, "Program::ReadJob");
                 return false;
             }
@@ -333,12 +335,13 @@ namespace FaceProfiler
         /// </summary>
         public static void WriteJob()
         {
+            StreamWriter sw = null;
             try
             {
                 Globals.Job.DateModified = Utilities.DateString;
                 // Always writes ".fp", so saving a job read from ".fprd" creates a new file beside
                 // the old one.
-                StreamWriter sw = new StreamWriter(Globals.DATA_DIR + Globals.Job.Name + ".fp", false); // v5.4.0 subbed constant
+                sw = new StreamWriter(Globals.DATA_DIR + Globals.Job.Name + ".fp", false); // v5.4.0 subbed constant
                 sw.WriteLine(Globals.Job.StringForm);
                 foreach (clsDrillHole dh in Globals.Job.DrillHoles)
                 {
@@ -368,6 +371,7 @@ namespace FaceProfiler
             }
             catch (Exception ex)
             {
+                if (sw != null) sw.Close();
                 ErrorRecorder.LogError(ex, "Program::WriteJob");
                 ErrorRecorder.Report(Strings.ERR_INVALIDJOBFILE);
             }
@@ -461,9 +465,9 @@ namespace FaceProfiler
                 }
                 for (int i = 0; i < sJobname.Count; i++)
                 {
-                    // The entries from JobNames have the form "file.ext: n holes", so this builds
-                    // a path from the whole entry text.
-                    File.Delete(Globals.DATA_DIR + sJobname[i] + ".fp"); // v5.4.0 subbed constant
+                    // The entries from JobNames have the form "file.ext: n holes"; the file name
+                    // is the text before ":", as ctlJobsMenu cuts it.
+                    File.Delete(Globals.DATA_DIR + sJobname[i].Substring(0, sJobname[i].IndexOf(":"))); // v5.4.0 subbed constant
                 }
             }
             catch (Exception ex)
@@ -478,14 +482,20 @@ namespace FaceProfiler
         static List<string> items;
         /// <summary>
         /// Lists every .fp and .fprd file with its hole count, sorted by text. Each file is fully
-        /// read to get the count, so afterwards Globals.Job holds the last file read, not the job
-        /// that was open before.
+        /// read to get the count; the job, drill hole and profile that were open are put back
+        /// afterwards.
         /// </summary>
         public static List<String> JobNames()
         {
+            clsJob openJob = Globals.Job;
+            clsDrillHole openDrillHole = Globals.DrillHole;
+            clsProfile openProfile = Globals.Profile;
             items = new List<string>();
             addJobItems(Directory.GetFiles(Globals.DATA_DIR, "*.fp")); // v5.4.0 subbed constant
             addJobItems(Directory.GetFiles(Globals.DATA_DIR, "*.fprd")); // v5.4.0 subbed constant
+            Globals.Job = openJob;
+            Globals.DrillHole = openDrillHole;
+            Globals.Profile = openProfile;
             items.Sort();
             return items;
         }
@@ -545,8 +555,8 @@ namespace FaceProfiler
             set
             {
                 String[] fields = value.Split(SEPCHAR);
-                // The "null" check looks at the current LaserModel value, not at fields[0].
-                LaserModel = (fields[0].Equals(PLACEHOLDER) || LaserModel.Equals("null")) ? "" : fields[0];
+                // A placeholder or the text "null" in the field reads as no laser model.
+                LaserModel = (fields[0].Equals(PLACEHOLDER) || fields[0].Equals("null")) ? "" : fields[0];
                 DMS = Boolean.Parse(fields[1]);
                 GPS = Boolean.Parse(fields[2]);
                 Meters = Boolean.Parse(fields[3]);

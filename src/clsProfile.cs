@@ -459,7 +459,7 @@ namespace FaceProfiler
 
         /// <summary>
         /// One "PR" record of 20 fields split by '!'. Reading also accepts a 19-field record
-        /// without CalculatedSubDrillEnabled.
+        /// without CalculatedSubDrillEnabled, which then keeps its current value.
         /// </summary>
         public string StringForm
         {
@@ -467,10 +467,9 @@ namespace FaceProfiler
             {
                 string strResult = null;
 
-                // The getter writes 19 fields, without CalculatedSubDrillEnabled, so it is read
-                // back by the 19-field branch. Numbers use Globals.USA so the decimal point is the
-                // same on every machine.
-                strResult = "PR" + SEPCHAR + Name + SEPCHAR + PointIDX.ToString(Globals.USA) + SEPCHAR + RefAngle.ToString(Globals.USA) + SEPCHAR + ToeHeight.ToString(Globals.USA) + SEPCHAR + ToeHeightActive.ToString(Globals.USA) + SEPCHAR + StemAdjustAngle.ToString(Globals.USA) + SEPCHAR + StemAdjustOffset.ToString(Globals.USA) + SEPCHAR + Burden.ToString("G", Globals.USA) +
+                // The getter writes all 20 fields, so it is read back by the 20-field branch.
+                // Numbers use Globals.USA so the decimal point is the same on every machine.
+                strResult = "PR" + SEPCHAR + Name + SEPCHAR + PointIDX.ToString(Globals.USA) + SEPCHAR + RefAngle.ToString(Globals.USA) + SEPCHAR + ToeHeight.ToString(Globals.USA) + SEPCHAR + ToeHeightActive.ToString(Globals.USA) + SEPCHAR + StemAdjustAngle.ToString(Globals.USA) + SEPCHAR + StemAdjustOffset.ToString(Globals.USA) + SEPCHAR + CalculatedSubDrillEnabled.ToString(Globals.USA) + SEPCHAR + Burden.ToString("G", Globals.USA) +
                     SEPCHAR + DepthIncrement.ToString("G", Globals.USA) + SEPCHAR + DrillAngle.ToString("G", Globals.USA) + SEPCHAR + DrillOffset.ToString("G", Globals.USA) + SEPCHAR + StemDepth.ToString("G", Globals.USA) + SEPCHAR + SubDrill.ToString("G", Globals.USA) + SEPCHAR + DateCreated + SEPCHAR + DateModified + SEPCHAR + Origin.StringForm +
                     SEPCHAR + (Note.Length > 0 ? Note : PLACEHOLDER) + SEPCHAR + DB.StringForm;
                 return strResult;
@@ -598,9 +597,8 @@ namespace FaceProfiler
             double ZStem = 0;
 
 
-            // Sorts the global profile's shots, not this instance's; the loops below assume Shots
-            // runs from highest to lowest Z.
-            Globals.Profile.Shots.Sort(ShotComparer.SortOn.cSortOnZ, ShotComparer.SortDirection.cSortDescending);
+            // The loops below assume Shots runs from highest to lowest Z.
+            Shots.Sort(ShotComparer.SortOn.cSortOnZ, ShotComparer.SortDirection.cSortDescending);
 
             //find the maximum Z value in the Shots collection
             ShotScaler = new clsCoordinateScaler();
@@ -749,8 +747,8 @@ namespace FaceProfiler
             }
             else
             {
-                double y = Globals.Profile.BoreY(depth);
-                double z = Globals.Profile.BoreZ(depth);
+                double y = BoreY(depth);
+                double z = BoreZ(depth);
                 if (DrillShot != null)
                 {
                     if (dblZ > Crest.Z)
@@ -855,8 +853,9 @@ namespace FaceProfiler
                 double dblDX;
                 dblDY = Crest.Y - Toe.Y;
                 dblDX = Crest.Z - Toe.Z;
-                // Atan2(dz, dy) in degrees, rounded to 2 places.
-                DrillAngle = Math.Round(Math.Atan2(dblDX, dblDY) * 180 / Math.PI, 2);
+                // The lean from vertical, Atan2(dy, dz), in degrees, rounded to 2 places; a vertical
+                // face gives 0, as in the regression branch.
+                DrillAngle = Math.Round(Math.Atan2(dblDY, dblDX) * 180 / Math.PI, 2);
                 DrillOffset = BurdenGoal;
                 DrillHoleCoordinate.Y = Crest.Y + BurdenGoal;
             }
@@ -972,13 +971,13 @@ namespace FaceProfiler
             CalcDrillParams(Burden);
             oldAngle = DrillAngle;
             // b and m become the lower and upper ends of the allowed angle range, taken in whole
-            // increments.
-            while (b > -Globals.MaxDrillAngle)
+            // increments that do not pass the maximum.
+            while (b - Globals.DrillAngleIncrement >= -Globals.MaxDrillAngle)
             {
                 b = b - Globals.DrillAngleIncrement;
             }
 
-            while (m < Globals.MaxDrillAngle)
+            while (m + Globals.DrillAngleIncrement <= Globals.MaxDrillAngle)
             {
                 m = m + Globals.DrillAngleIncrement;
             }

@@ -44,7 +44,9 @@ namespace FaceProfiler
             get
             {
                 int i = 0;
-                // Reads List[0] without a check, so an empty collection throws here.
+                // An empty collection gives "", which the setter reads back as no profiles.
+                if (List.Count == 0)
+                    return "";
                 string result = ((clsProfile)List[0]).StringForm;
                 if (List.Count > 1)
                 {

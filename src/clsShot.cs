@@ -194,8 +194,8 @@ namespace FaceProfiler
                        Y3d.ToString("G", Globals.USA) + SEPCHAR +
                        FaceY.ToString("G", Globals.USA) + SEPCHAR +
                        Z.ToString("G", Globals.USA) + SEPCHAR +
-                       InstHt.ToString("n", Globals.USA) + SEPCHAR +
-                       TargetHt.ToString("n", Globals.USA) + SEPCHAR +
+                       InstHt.ToString("G", Globals.USA) + SEPCHAR +
+                       TargetHt.ToString("G", Globals.USA) + SEPCHAR +
                        ReportNote + SEPCHAR +
                        Note;
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -72,6 +73,7 @@ namespace FaceProfiler.Tests
                 App.Field<TextBox>(App.Main.CalcFixedAngle, "txtDrillIncrement").Text = "2.5";
                 App.Click(App.Field<Control>(App.Main.CalcFixedAngle, "btnEstimateFAOpt"));
             });
+            Globals.DrillOffset = 12.5;
             App.Ui(() => App.Main.mnuMenuExit_Click(null, EventArgs.Empty));
             App.WaitForExit();
 
@@ -81,6 +83,22 @@ namespace FaceProfiler.Tests
             App.OpenProfile("Quarry.fp", "1", "1");
             App.Ui(() => App.Main.mnuCalcDHfixed_Click(null, EventArgs.Empty));
             Assert.Equal("2.50", App.Field<TextBox>(App.Main.CalcFixedAngle, "txtDrillIncrement").Text);
+
+            // A machine whose numbers take a decimal comma reads the saved drill offset alike.
+            App.Ui(() => App.Main.mnuMenuExit_Click(null, EventArgs.Empty));
+            App.WaitForExit();
+            Globals.DrillOffset = 0;
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                App.Reset();
+                Assert.Equal(12.5, Globals.DrillOffset);
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+                App.Stop();
+            }
         }
 
         [Fact]
@@ -90,6 +108,10 @@ namespace FaceProfiler.Tests
             Assert.Equal(new[] { "Bench5.fprd: 2 Drill Holes", "Quarry.fp: 2 Drill Holes" }, App.Ui(() => clsJob.JobNames()));
             App.OpenJob("Quarry.fp");
             Assert.Equal("Quarry", Globals.Job.Name);
+            // Listing the jobs again reads every file, and keeps the open job.
+            clsJob open = Globals.Job;
+            App.Ui(() => App.Handler(App.Main, "tsbOpen_Click"));
+            Assert.Same(open, Globals.Job);
             Assert.Equal(Strings.CAP_JOB + " Quarry.fp", App.Main.DrillHoleMenu.lblControlCaption.Text);
             Assert.EndsWith(Path.DirectorySeparatorChar + "Quarry" + Path.DirectorySeparatorChar, Globals.REPORT_DIR);
         }

@@ -106,7 +106,7 @@ namespace FaceProfiler.Tests
             });
             App.Type(adjust, "txtStemDepth", "5");
             Assert.Equal(5, Globals.Profile.StemDepth);
-            Assert.Equal("5", ProfileField("Quarry.fp", "PR!1!", 12));
+            Assert.Equal("5", ProfileField("Quarry.fp", "PR!1!", 13));
 
             List<string> boxes = App.Answering(DialogResult.OK, () => App.Field<TextBox>(adjust, "txtStemDepth").Text = "9");
             Assert.Equal(new[] { Strings.ERR_INVALIDSTEMDEPTH }, boxes.Distinct());
@@ -143,6 +143,7 @@ namespace FaceProfiler.Tests
             App.OpenProfile("Quarry.fp", "1", "1");
             ctlCalcBurden burden = App.Main.CalcBurden;
             App.Ui(() => App.Handler(App.Main, "mnuCalculateEnterHole_Click"));
+            Assert.NotEqual(App.Field<RadioButton>(burden, "rbEnterHoleLocation").Text, App.Field<Label>(burden, "lblCaption").Text);
             App.Type(burden, "txtDrillOffset", "4");
             App.Type(burden, "txtDrillAngle", "0");
             App.Type(burden, "txtDepthIncrement", "1.5");
@@ -162,7 +163,7 @@ namespace FaceProfiler.Tests
             Assert.Contains(Strings.TXT_STEM, (string)rows[1]["Note"]);
             Assert.Contains(Strings.TXT_TOE, (string)rows[10]["Note"]);
             Assert.Contains(Strings.TXT_SUBDRILL, (string)rows[11]["Note"]);
-            Assert.Equal("1.5", ProfileField("Quarry.fp", "PR!1!", 9));
+            Assert.Equal("1.5", ProfileField("Quarry.fp", "PR!1!", 10));
         }
     }
 
@@ -219,6 +220,9 @@ namespace FaceProfiler.Tests
             Assert.Equal(20, Globals.Profile.DrillAngle);
             Assert.True(App.Field<Control>(calc, "btnTable").Enabled);
             Assert.Equal(1, Globals.Profile.SubDrill);
+            // The fixed angle turns the calculated subdrill off, and the job file keeps that.
+            App.Ui(() => clsJob.ReadJob("Quarry.fp"));
+            Assert.False(Globals.Job.DrillHoles[1].Profiles[1].CalculatedSubDrillEnabled);
 
             App.Type(calc, "txtMaxAngle", "50");
             List<string> boxes = App.Answering(DialogResult.OK, () => App.Click(App.Field<Control>(calc, "btnEstimateFAOpt")));
