@@ -48,7 +48,9 @@ namespace FaceProfiler {
 			// RememberStem and RememberToe from validating and saving the job during that load.
 			bInitializing = true;
 			lblControlCaption.Text	= Globals.Profile.DrillHoleProfileCaption();
+			Image oldImage			= PB.Image;
 			PB.Image				= Plotting.DoProfileBMP(PB.Width, PB.Height, true, true, true, false, false, false);
+			if (oldImage != null) oldImage.Dispose();
 			chkAdjustAngle.Checked	= Globals.Profile.StemAdjustAngle;
 			chkAdjustOffset.Checked	= Globals.Profile.StemAdjustOffset;
 			chkAdjustToe.Checked	= Globals.Profile.ToeHeightActive;
@@ -87,13 +89,15 @@ namespace FaceProfiler {
 						iCount++;
 				}
 				// On rejection both stem adjustments are turned off. Unchecking the boxes raises
-				// CheckedChanged, which runs this handler again.
+				// CheckedChanged; bInitializing keeps that from running this handler again.
 				if (iCount < 2) {
 					MessageBox.Show(Strings.ERR_INVALIDSTEMDEPTH, Strings.APP_TITLE);
+					bInitializing = true;
 					Globals.Profile.StemAdjustAngle = false;
 					chkAdjustAngle.Checked = false;
 					Globals.Profile.StemAdjustOffset = false;
 					chkAdjustOffset.Checked = false;
+					bInitializing = false;
 				} else {
 					Globals.Profile.StemDepth = D;
 					Globals.Profile.StemAdjustAngle = chkAdjustAngle.Checked;
@@ -104,7 +108,9 @@ namespace FaceProfiler {
 			Globals.frmMain.mnuCalcToe.Checked = Globals.Profile.ToeHeightActive || Globals.Profile.StemAdjustAngle || Globals.Profile.StemAdjustOffset;
 			// Recalculate first so the redrawn plot and the saved job both show the new lines.
 			RecalcStemToeLines();
+			Image oldImage = PB.Image;
 			PB.Image = Plotting.DoProfileBMP(PB.Width, PB.Height, true, true, true, false, false, false);
+			if (oldImage != null) oldImage.Dispose();
 			clsJob.WriteJob();
 			// The remembered flags are read back from the profile, so a rejected value is
 			// remembered as switched off.
@@ -129,6 +135,9 @@ namespace FaceProfiler {
 				if (iCount < 2) {
 					MessageBox.Show(Strings.ERR_INVALIDTOEHEIGHT, Strings.APP_TITLE);
 					Globals.Profile.ToeHeightActive = false;
+					bInitializing = true;
+					chkAdjustToe.Checked = false;
+					bInitializing = false;
 				} else {
 					Globals.Profile.ToeHeight = D;
 					Globals.Profile.ToeHeightActive = chkAdjustToe.Checked;
@@ -136,7 +145,9 @@ namespace FaceProfiler {
 			}
 			Globals.frmMain.mnuCalcToe.Checked = Globals.Profile.ToeHeightActive || Globals.Profile.StemAdjustAngle || Globals.Profile.StemAdjustOffset;
 			RecalcStemToeLines();
+			Image oldImage = PB.Image;
 			PB.Image = Plotting.DoProfileBMP(PB.Width, PB.Height, true, true, true, false, false, false);
+			if (oldImage != null) oldImage.Dispose();
 			clsJob.WriteJob();
 			bLastToeFlag = Globals.Profile.ToeHeightActive;
 			strLastToeText = txtToeHeight.Text;

@@ -32,7 +32,8 @@ namespace FaceProfiler
             lblControlCaption.Text = Globals.Profile.DrillHoleProfileCaption();
 
             // Regenerates the plot bitmap at the picture box's current size so the pixel scaling
-            // used by clicks matches what is drawn.
+            // used by clicks matches what is drawn. The previous bitmap is released.
+            Image oldImage = PB.Image;
             PB.Image = (Image) Plotting.DoProfileBMP(
                 PB.Width,
                 PB.Height,
@@ -42,6 +43,7 @@ namespace FaceProfiler
                 false,
                 false,
                 false);
+            if (oldImage != null) oldImage.Dispose();
         }
 
         #endregion Base overrides

@@ -70,8 +70,9 @@ namespace FaceProfiler
             // Only Note cells open the editor. RowIndex -1 is the header.
             if (e.ColumnIndex != 2 || e.RowIndex < 0) return;
             txtNote.Text = "";
-            // Kept for the save button, which indexes the DB table rows with it.
-            m_RowIndex = e.RowIndex;
+            // Kept for the save button, which indexes the DB table rows with it; a sorted grid
+            // shows the rows in another order, so the index is the bound row's own.
+            m_RowIndex = Globals.frmMain.gds.Tables["DB"].Rows.IndexOf(((DataRowView)DG.Rows[e.RowIndex].DataBoundItem).Row);
             lblNote.Visible = true;
             txtNote.Visible = true;
             btnYes.Visible = true;

@@ -277,6 +277,7 @@ namespace FaceProfiler
 
                 clsJob.WriteJob();
                 InitControl();
+                ReadDrillHoles();
             }
 
             catch (Exception ex)

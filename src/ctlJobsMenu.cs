@@ -56,6 +56,8 @@ namespace FaceProfiler
                 catch (Exception ex)
                 {
                     ErrorRecorder.LogError(ex, "btnJobAction");
+                    MessageBox.Show("btnJobAction:\n" + ex.Message, Strings.APP_TITLE);
+                    return;
                 }
                 // If this was the last job, the panel returns to the main menu instead of listing
                 // an empty set.
@@ -71,9 +73,10 @@ namespace FaceProfiler
             {
                 try
                 {
-                    // ReadJob catches its own errors and returns false, so this handler shows
-                    // nothing for a bad file and the job is opened anyway.
-                    clsJob.ReadJob(jobName);
+                    // ReadJob catches its own errors and returns false; a file it cannot read is
+                    // not opened, and the catch below says so.
+                    if (!clsJob.ReadJob(jobName))
+                        throw new InvalidDataException(jobName);
                 }
                 catch
                 {

@@ -543,6 +543,7 @@ namespace FaceProfiler
                 // The image is named as base name, space, drill hole profile name, ".png". A
                 // second run with the same base name replaces the earlier images.
                 bmp.Save(Globals.REPORT_DIR + strFileName + " " + Globals.Profile.ParentDrillHoleProfileName + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                bmp.Dispose();
             }
             //Next i
         }
@@ -593,6 +594,7 @@ namespace FaceProfiler
                 string strFileFull = Globals.REPORT_DIR + strFileName + " " + Globals.Profile.ParentDrillHoleProfileName + "_Summary.png";
 
                 bmp.Save(strFileFull, System.Drawing.Imaging.ImageFormat.Png);
+                bmp.Dispose();
             }
             //Next i
         }
@@ -608,6 +610,7 @@ namespace FaceProfiler
             System.Drawing.Bitmap bmp = Plotting.DrawXYonBMP(300, 300);
             // There is one map per job, named base name plus "_XY.png".
             bmp.Save(Globals.REPORT_DIR + strFileName + "_XY.png", System.Drawing.Imaging.ImageFormat.Png);
+            bmp.Dispose();
         }
 
         /// <summary>

@@ -121,7 +121,8 @@ namespace FaceProfiler
 
             txtNote.Text = "";
             oCell = DG.CurrentCell;
-            DataRow r = gds.Tables["Shots"].Rows[oCell.RowIndex];
+            // The row bound to the grid row, which a sorted grid shows in another order.
+            DataRow r = ((DataRowView)oCell.OwningRow.DataBoundItem).Row;
             // The Type column holds the enum name, so a case-insensitive parse gives back the shot
             // type.
             nType = (clsShot.ShotType)Enum.Parse(typeof(clsShot.ShotType), r["Type"].ToString(), true);
@@ -160,15 +161,15 @@ namespace FaceProfiler
             DataRow r;
 
             oCell = DG.CurrentCell;
-            r = gds.Tables["Shots"].Rows[oCell.RowIndex];
+            r = ((DataRowView)oCell.OwningRow.DataBoundItem).Row;
             sNote = txtNote.Text;
             // Only floor shots are searched in the floor collection; every other type is looked up
             // among the face shots.
             bFloorShot = Convert.ToBoolean(r["Type"].ToString() == clsShot.ShotType.cShotTypeFloor.ToString());
             nShotIdx = Convert.ToInt32(r["Idx"].ToString());
-            // If no shot matches, FindProfileShot returns a new detached shot, so the note lands
-            // only on the grid row.
-            oShot = FindProfileShot(nShotIdx, bFloorShot);
+            // The drill shot row is the profile's drill shot. If no other shot matches,
+            // FindProfileShot returns a new detached shot, so the note lands only on the grid row.
+            oShot = r["Type"].ToString() == clsShot.ShotType.cShotTypeDrillHole.ToString() ? Globals.Profile.DrillShot : FindProfileShot(nShotIdx, bFloorShot);
             oShot.Note = sNote;
             r["Note"] = sNote;
             DG_HideNoteEditing();
@@ -196,10 +197,17 @@ namespace FaceProfiler
             clsShotCollection oShots;
 
             oCell = DG.CurrentCell;
-            r = gds.Tables["Shots"].Rows[oCell.RowIndex];
+            r = ((DataRowView)oCell.OwningRow.DataBoundItem).Row;
             nShotIdx = Convert.ToInt32(r["Idx"].ToString());
             nType = (clsShot.ShotType)Enum.Parse(typeof(clsShot.ShotType), r["Type"].ToString(), true);
             oShots = nType == clsShot.ShotType.cShotTypeFloor ? Globals.Profile.FloorShots : Globals.Profile.Shots;
+            // The drill shot is in neither collection; it is the profile's own.
+            if (nType == clsShot.ShotType.cShotTypeDrillHole)
+            {
+                if (!Confirm(Strings.QRY_DELETESHOT))
+                    return;
+                Globals.Profile.DrillShot = null;
+            }
             // The collection is indexed from 1, so the loop runs 1..Count inclusive.
             for (I = 1; I <= oShots.Count; I++)
             {

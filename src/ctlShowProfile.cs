@@ -133,8 +133,10 @@ namespace FaceProfiler
             Globals.frmMain.LoadBurdenDT();
 
             // The drawing is rebuilt at the current picture box size on every init, including
-            // after each step to another profile.
+            // after each step to another profile. The previous bitmap is released.
+            Image oldImage = PB.Image;
             PB.Image = (Bitmap)Plotting.DoProfileBMP(PB.Width, PB.Height, false, true, false, false, false, false);
+            if (oldImage != null) oldImage.Dispose();
 
             Globals.frmMain.EnableMenus();
             lblNote.Text = Globals.Profile.Note;

@@ -110,8 +110,11 @@ namespace FaceProfiler
         public override void InitControl()
         {
             lblControlCaption.Text = Strings.MNU_XYPLOT;
-            // The map is redrawn at the picture box size each time the control is activated.
+            // The map is redrawn at the picture box size each time the control is activated. The
+            // previous bitmap is released.
+            Image oldImage = PB.Image;
             PB.Image = (Image)Plotting.DrawXYonBMP(PB.Width,PB.Height);
+            if (oldImage != null) oldImage.Dispose();
         }
 
         private void btnPrint_Click(object sender, EventArgs e)

@@ -99,17 +99,18 @@ namespace FaceProfiler
             btnOK.Text = Strings.BTN_OK;
             this.Text = Strings.APP_TITLE;
             // Result starts empty on every load, so closing the dialog any other way than a valid
-            // OK returns "".
+            // OK returns "". The box starts with the caller's default.
             mResult = "";
-            txtUserInput.Text = "";
+            txtUserInput.Text = mDefault;
             txtUserInput.Focus();
         }
 
+        private string mDefault = "";
         public string Default
         {
             set
             {
-                txtUserInput.Text = value;
+                mDefault = value;
             }
         }
         public string Prompt

@@ -1032,7 +1032,7 @@ namespace FaceProfiler
                         //Is Face gtr than toe and less than crest
                         if (bFound2 && (Drill.Z > Globals.Profile.Toe.Z))
                         {
-                            Burden = Globals.Profile.DoCalcBurden(Drill, FaceXYH);
+                            Burden = Globals.Profile.DoCalcBurden(Drill, FaceXY);
                             dr["Burden"] = CellString(Burden, Mod2Len);
                             dr["FaceY"] = FaceXY.Y.ToString();
                             dr["FaceZ"] = FaceXY.Z.ToString();
@@ -1046,7 +1046,7 @@ namespace FaceProfiler
                                             ? Globals.Profile.DrillShot.Y
                                             : Globals.Profile.Crest.Y)))
                             {
-                                Burden = Globals.Profile.DoCalcBurden(Drill, FaceXYH);
+                                Burden = Globals.Profile.DoCalcBurden(Drill, FaceXY);
                                 dr["Burden"] = CellString(Burden, Mod2Len);
                                 dr["FaceY"] = FaceXY.Y.ToString();
                                 dr["FaceZ"] = FaceXY.Z.ToString();

@@ -124,7 +124,8 @@ namespace FaceProfiler.Tests
         }
 
         /// <summary>
-        /// As above; an input box gets the text typed in and OK clicked.
+        /// As above; an input box gets the text typed in and OK clicked. Its prompt is returned,
+        /// then the text it offered, if any.
         /// </summary>
         public static List<string> Answering(DialogResult answer, string typed, Action action)
         {
@@ -142,7 +143,10 @@ namespace FaceProfiler.Tests
                         if (f is frmInputText)
                         {
                             seen.Add(Field<Label>(f, "lblPrompt").Text);
-                            Field<TextBox>(f, "txtUserInput").Text = typed;
+                            TextBox input = Field<TextBox>(f, "txtUserInput");
+                            if (input.Text.Length > 0)
+                                seen.Add(input.Text);
+                            input.Text = typed;
                             Click(Field<Control>(f, "btnOK"));
                             continue;
                         }

@@ -38,6 +38,22 @@ namespace FaceProfiler.Tests
             Assert.Equal(4, Globals.Profile.Shots.Count);
             App.Ui(() => clsJob.ReadJob("Quarry.fp"));
             Assert.Equal(new[] { 1, 2, 3, 5 }, Globals.Job.DrillHoles[1].Profiles[1].Shots.Cast<clsShot>().Select(s => s.PointIdx).OrderBy(i => i));
+
+            // The drill shot's row deletes the profile's drill shot.
+            App.Reset();
+            App.OpenProfile("Quarry.fp", "1", "2");
+            App.Ui(() => App.Main.mnuUtilitiesShotTable_Click(null, EventArgs.Empty));
+            row = App.Ui(() => dg.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "7").Index);
+            boxes = App.Answering(DialogResult.OK, () =>
+            {
+                dg.CurrentCell = dg.Rows[row].Cells[0];
+                App.Handler(App.Main.ShotTable, "DG_CellClick", new DataGridViewCellEventArgs(0, row));
+                App.Click(delete);
+            });
+            Assert.Equal(new[] { Strings.QRY_DELETESHOT }, boxes);
+            Assert.Null(Globals.Profile.DrillShot);
+            App.Ui(() => clsJob.ReadJob("Quarry.fp"));
+            Assert.Null(Globals.Job.DrillHoles[1].Profiles[2].DrillShot);
         }
 
         [Fact]

@@ -59,7 +59,8 @@ namespace FaceProfiler.Tests
 
             string before = App.JobFile("Quarry.fp");
             List<string> boxes = App.Answering(DialogResult.OK, "North", () => { holes.SelectedItem = "2"; App.Click(rename); });
-            Assert.Equal(new[] { Strings.CAP_DRILLHOLENAME, Strings.ERR_DUPLICATENAME }, boxes);
+            // The box offers the hole's own name.
+            Assert.Equal(new[] { Strings.CAP_DRILLHOLENAME, "2", Strings.ERR_DUPLICATENAME }, boxes);
             Assert.Equal(before, App.JobFile("Quarry.fp"));
 
             App.Ui(() => { holes.SelectedItem = "North"; App.Click(App.Field<Control>(App.Main.DrillHoleMenu, "btnOpen")); });
@@ -109,7 +110,7 @@ namespace FaceProfiler.Tests
             Assert.Equal("5", ProfileField("Quarry.fp", "PR!1!", 13));
 
             List<string> boxes = App.Answering(DialogResult.OK, () => App.Field<TextBox>(adjust, "txtStemDepth").Text = "9");
-            Assert.Equal(new[] { Strings.ERR_INVALIDSTEMDEPTH }, boxes.Distinct());
+            Assert.Equal(new[] { Strings.ERR_INVALIDSTEMDEPTH }, boxes);
             Assert.Equal(5, Globals.Profile.StemDepth);
             Assert.False(App.Field<CheckBox>(adjust, "chkAdjustAngle").Checked || App.Field<CheckBox>(adjust, "chkAdjustOffset").Checked);
             Assert.False(Globals.Profile.StemAdjustAngle || Globals.Profile.StemAdjustOffset);
@@ -120,9 +121,10 @@ namespace FaceProfiler.Tests
             Assert.Equal("5", ProfileField("Quarry.fp", "PR!1!", 4));
 
             boxes = App.Answering(DialogResult.OK, () => App.Field<TextBox>(adjust, "txtToeHeight").Text = "10");
-            Assert.Equal(new[] { Strings.ERR_INVALIDTOEHEIGHT }, boxes.Distinct());
+            Assert.Equal(new[] { Strings.ERR_INVALIDTOEHEIGHT }, boxes);
             Assert.Equal(5, Globals.Profile.ToeHeight);
             Assert.False(Globals.Profile.ToeHeightActive);
+            Assert.False(App.Field<CheckBox>(adjust, "chkAdjustToe").Checked);
         }
 
         [Fact]
@@ -164,6 +166,15 @@ namespace FaceProfiler.Tests
             Assert.Contains(Strings.TXT_TOE, (string)rows[10]["Note"]);
             Assert.Contains(Strings.TXT_SUBDRILL, (string)rows[11]["Note"]);
             Assert.Equal("1.5", ProfileField("Quarry.fp", "PR!1!", 10));
+
+            // A leaning hole's burden is the distance from the hole to the face point of its row.
+            App.Ui(() => App.Click(App.Field<Control>(App.Main.DepthBurdenTable, "btnReturn")));
+            App.Type(burden, "txtDrillAngle", "10");
+            App.Ui(() => App.Click(App.Field<Control>(burden, "btnTable")));
+            DataRow row = App.Main.gds.Tables["DB"].Rows[2];
+            double dy = double.Parse((string)row["DrillY"]) - double.Parse((string)row["FaceY"]);
+            double dz = double.Parse((string)row["DrillZ"]) - double.Parse((string)row["FaceZ"]);
+            Assert.Equal(Math.Sqrt(dy * dy + dz * dz), double.Parse((string)row["Burden"]), 0.0051);
         }
     }
 

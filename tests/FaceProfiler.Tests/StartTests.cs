@@ -49,6 +49,18 @@ namespace FaceProfiler.Tests
             Assert.Equal(4, p.Shots.Count);
             Assert.Equal(62, p.Crest.Z);
             Assert.Equal(50, p.Toe.Z);
+
+            // A listed job whose file can no longer be read is not opened.
+            App.Reset();
+            App.Ui(() => App.Click(App.Field<Control>(App.Main.MainMenu, "btnOpen")));
+            System.IO.File.WriteAllText(Globals.DATA_DIR + "Quarry.fp", "Not a job");
+            ListBox jobs = App.Field<ListBox>(App.Main.JobsMenu, "LB");
+            Assert.Equal(new[] { Strings.ERR_INVALIDJOBFILE }, App.Answering(DialogResult.OK, () =>
+            {
+                jobs.SelectedIndex = 1;
+                App.Click(App.Field<Control>(App.Main.JobsMenu, "btnJobAction"));
+            }));
+            Assert.True(App.Main.JobsMenu.Visible);
         }
 
         [Fact]

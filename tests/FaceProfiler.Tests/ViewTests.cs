@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -42,8 +43,11 @@ namespace FaceProfiler.Tests
             {
                 App.Handler(App.Main, "tsbTable_Click");
                 DataGridView dg = App.Field<DataGridView>(table, "DG");
-                dg.CurrentCell = dg.Rows[3].Cells[2];
-                App.Handler(table, "DG_CellClick", new DataGridViewCellEventArgs(2, 3));
+                // Sorted by a header click, the grid shows the fourth table row elsewhere.
+                dg.Sort(dg.Columns[0], ListSortDirection.Descending);
+                int row = dg.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem).Row == App.Main.gds.Tables["DB"].Rows[3]).Index;
+                dg.CurrentCell = dg.Rows[row].Cells[2];
+                App.Handler(table, "DG_CellClick", new DataGridViewCellEventArgs(2, row));
                 App.Field<TextBox>(table, "txtNote").Text = "Loose";
                 App.Click(App.Field<Control>(table, "btnYes"));
             });
@@ -60,25 +64,40 @@ namespace FaceProfiler.Tests
             Assert.EndsWith("Loose", rows[3]);
         }
 
-        [Fact]
-        public void ShotTable_NoteReachesTheShotAndTheFile()
+        /// <summary>Opens the shot table, sorted by SD, and saves a note on the shot's row.</summary>
+        private static void SaveShotNote(string pointIdx, string note)
         {
-            App.Reset();
-            App.OpenProfile("Quarry.fp", "1", "1");
             ctlShotTable shots = App.Main.ShotTable;
             App.Ui(() =>
             {
                 App.Main.mnuUtilitiesShotTable_Click(null, EventArgs.Empty);
                 DataGridView dg = App.Field<DataGridView>(shots, "DG");
-                int row = dg.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "3").Index;
+                dg.Sort(dg.Columns[2], ListSortDirection.Ascending);
+                int row = dg.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == pointIdx).Index;
                 dg.CurrentCell = dg.Rows[row].Cells[4];
                 App.Handler(shots, "DG_CellClick", new DataGridViewCellEventArgs(4, row));
-                App.Field<TextBox>(shots, "txtNote").Text = "Overhang";
+                App.Field<TextBox>(shots, "txtNote").Text = note;
                 App.Click(App.Field<Control>(shots, "btnYes"));
             });
+        }
+
+        [Fact]
+        public void ShotTable_NoteReachesTheShotAndTheFile()
+        {
+            App.Reset();
+            App.OpenProfile("Quarry.fp", "1", "1");
+            SaveShotNote("3", "Overhang");
             Assert.Equal("Overhang", Globals.Profile.Shots.Cast<clsShot>().Single(s => s.PointIdx == 3).Note);
             App.Ui(() => clsJob.ReadJob("Quarry.fp"));
             Assert.Equal("Overhang", Globals.Job.DrillHoles[1].Profiles[1].Shots.Cast<clsShot>().Single(s => s.PointIdx == 3).Note);
+
+            // The drill shot's row is the profile's drill shot.
+            App.Reset();
+            App.OpenProfile("Quarry.fp", "1", "2");
+            SaveShotNote("7", "Collar A");
+            Assert.Equal("Collar A", Globals.Profile.DrillShot.Note);
+            App.Ui(() => clsJob.ReadJob("Quarry.fp"));
+            Assert.Equal("Collar A", Globals.Job.DrillHoles[1].Profiles[2].DrillShot.Note);
         }
 
         /// <summary>The pixel rows of the map that hold anything but white, its frame left out.</summary>
