@@ -73,9 +73,9 @@ namespace FaceProfiler
             PX = System.Convert.ToInt32((X - PBR.ScaleLeft) / PBR.FactorX) - 2;
             PY = System.Convert.ToInt32((Y - PBR.ScaleTop) / PBR.FactorY) - 2;
             G.DrawEllipse(pPen, PX, PY, 4, 4);
-            System.Drawing.SolidBrush Sol = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
-            System.Drawing.Font MyFont = new System.Drawing.Font("Tahoma", 7, FontStyle.Regular);
-            G.DrawString("F", MyFont, Sol, PX + 6, PY);
+            using (System.Drawing.SolidBrush Sol = new System.Drawing.SolidBrush(System.Drawing.Color.Black))
+            using (System.Drawing.Font MyFont = new System.Drawing.Font("Tahoma", 7, FontStyle.Regular))
+                G.DrawString("F", MyFont, Sol, PX + 6, PY);
         }
 
         /// <summary>
@@ -83,9 +83,9 @@ namespace FaceProfiler
         /// </summary>
         static void PBRDrawFloorText(ref Graphics G, string Caption, double X, double Y)
         {
-            System.Drawing.SolidBrush Sol = new System.Drawing.SolidBrush(System.Drawing.Color.Red);
-            System.Drawing.Font MyFont = new System.Drawing.Font("Tahoma", 6, FontStyle.Regular);
-            G.DrawString(Caption, MyFont, Sol, (float)X, (float)Y);
+            using (System.Drawing.SolidBrush Sol = new System.Drawing.SolidBrush(System.Drawing.Color.Red))
+            using (System.Drawing.Font MyFont = new System.Drawing.Font("Tahoma", 6, FontStyle.Regular))
+                G.DrawString(Caption, MyFont, Sol, (float)X, (float)Y);
         }
 
         /// <summary>
@@ -93,9 +93,9 @@ namespace FaceProfiler
         /// </summary>
         static void PBRDrawText(ref Graphics G, string Caption, double X, double Y)
         {
-            System.Drawing.SolidBrush Sol = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
-            System.Drawing.Font MyFont = new System.Drawing.Font("Tahoma", 7, FontStyle.Regular);
-            G.DrawString(Caption, MyFont, Sol, (float)X, (float)Y);
+            using (System.Drawing.SolidBrush Sol = new System.Drawing.SolidBrush(System.Drawing.Color.Black))
+            using (System.Drawing.Font MyFont = new System.Drawing.Font("Tahoma", 7, FontStyle.Regular))
+                G.DrawString(Caption, MyFont, Sol, (float)X, (float)Y);
         }
 
 		/// <summary>
@@ -549,6 +549,9 @@ namespace FaceProfiler
             // Released here: left to the finalizer, a drawing surface may be freed after its
             // bitmap, which crashes Mono's graphics library.
             if (G != null) G.Dispose();
+            Wht.Dispose();
+            Pen1.Dispose();
+            MyFont1.Dispose();
             return PB;
         }
 
@@ -668,7 +671,16 @@ namespace FaceProfiler
                     graphs.DrawString(ysthick, MyFont2, _brush, 975, 24);
                     graphs.DrawString(ysInfo, MyFont2, _brush, 1050, 24);
                 }
+                // The profile plot is now part of the page; the page itself goes to the caller.
+                pb.Dispose();
+                MyFont1.Dispose();
+                MyFont2.Dispose();
+                MyFont3.Dispose();
             }
+            bmp.Dispose();
+            _brush.Dispose();
+            _brush1.Dispose();
+            _pen.Dispose();
 
 	            return PageOne;
         }
@@ -731,9 +743,12 @@ namespace FaceProfiler
                 System.Drawing.Font MyFont5 = new Font("Tahoma", 7.5f, FontStyle.Italic);
                 float textW = G.MeasureString(Strings.ERR_NOORIGINCOORDINATES, MyFont5).Width;
                 G.DrawString(Strings.ERR_NOORIGINCOORDINATES, MyFont5, System.Drawing.Brushes.Black, 300 - textW / 2, 300);
+                MyFont5.Dispose();
             }
             G.Dispose();
             MScale.G.Dispose();
+            Wht.Dispose();
+            Pen1.Dispose();
             return PB;
 		}
 

@@ -99,9 +99,9 @@ namespace FaceProfiler
         {
             try
             {
-                // Parses with the current culture, so a comma-decimal locale treats "1.5"
-                // differently from "1,5"; a null or unparsable input returns false.
-                Double.Parse(text);
+                // Parses with Globals.USA, the format the value boxes write; a null or unparsable
+                // input returns false.
+                Double.Parse(text, Globals.USA);
                 return true;
             }
             catch

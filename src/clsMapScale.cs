@@ -241,7 +241,7 @@ namespace FaceProfiler
                 mScaleLeft = mShotXmax - 1;
                 mScaleWidth = 2;
                 mScaleTop = mShotYmax + 1;
-                mScaleHeight = 2;
+                mScaleHeight = -2;
                 mFactorX = 2 / mMapWidth;
                 mFactorY = -(2 / mMapHeight);
             }

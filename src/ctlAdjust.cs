@@ -169,11 +169,11 @@ namespace FaceProfiler {
 				// Toe height is measured up from the toe. With face height 20 and d 6 this gives
 				// 14, rounded to one decimal. Setting Text raises TextChanged, which validates and
 				// saves.
-				txtToeHeight.Text = Math.Round(Globals.Profile.FaceHeight - d, 1).ToString();
+				txtToeHeight.Text = Math.Round(Globals.Profile.FaceHeight - d, 1).ToString(Globals.USA);
 				txtToeHeight.SelectAll();
 			}
 			if (txtStemDepth.Focused) {
-				txtStemDepth.Text = Math.Round(d, 1).ToString();
+				txtStemDepth.Text = Math.Round(d, 1).ToString(Globals.USA);
 				txtStemDepth.SelectAll();
 			}
 			PB.Refresh();

@@ -50,8 +50,14 @@ namespace FaceProfiler
 		{
 			Image imagePtr = bChecked ? this.imgChecked : this.img;
 
-			if (m_bmpOffscreen == null)
+			// The buffer is made again when the button has been resized since the last paint.
+			if (m_bmpOffscreen == null || m_bmpOffscreen.Size != ClientSize)
 			{
+				if (m_bmpOffscreen != null)
+				{
+					this.gxOff.Dispose();
+					m_bmpOffscreen.Dispose();
+				}
 				m_bmpOffscreen = new Bitmap(ClientSize.Width, ClientSize.Height);
 				this.gxOff = System.Drawing.Graphics.FromImage(m_bmpOffscreen);
 			}
@@ -63,6 +69,7 @@ namespace FaceProfiler
 			else
 				this.backBrush = new SolidBrush(Parent.BackColor);
 			this.gxOff.FillRectangle(this.backBrush, this.ClientRectangle);
+			this.backBrush.Dispose();
 
 			if (imagePtr != null)
 			{
@@ -74,18 +81,19 @@ namespace FaceProfiler
 				// When pushed, the image shifts 1 px right and down to look pressed.
 				if (this.bPushed)
 				{
-					imgRect = new Rectangle(imageLeft + 1, imageTop + 1, Image.Width, Image.Height);
+					imgRect = new Rectangle(imageLeft + 1, imageTop + 1, imagePtr.Width, imagePtr.Height);
 				}
 				else
 				{
-					// The destination size comes from Image even while the checked image is drawn,
-					// so a checked image of another size is scaled to it.
-					imgRect = new Rectangle(imageLeft, imageTop, Image.Width, Image.Height);
+					// The destination size is that of the image being drawn, the checked one or not.
+					imgRect = new Rectangle(imageLeft, imageTop, imagePtr.Width, imagePtr.Height);
 				}
-				ImageAttributes att = new ImageAttributes();
-				// The top-left pixel of the image being drawn is treated as transparent.
-				att.SetColorKey(BackgroundImageColor(imagePtr), BackgroundImageColor(imagePtr));
-				gxOff.DrawImage(imagePtr, imgRect, 0, 0, imagePtr.Width, imagePtr.Height, GraphicsUnit.Pixel, att);
+				using (ImageAttributes att = new ImageAttributes())
+				{
+					// The top-left pixel of the image being drawn is treated as transparent.
+					att.SetColorKey(BackgroundImageColor(imagePtr), BackgroundImageColor(imagePtr));
+					gxOff.DrawImage(imagePtr, imgRect, 0, 0, imagePtr.Width, imagePtr.Height, GraphicsUnit.Pixel, att);
+				}
 			}
 
 			if (bPushed)
@@ -93,7 +101,8 @@ namespace FaceProfiler
 				Rectangle r = this.ClientRectangle;
 				r.Width -= 1;
 				r.Height -= 1;
-				gxOff.DrawRectangle(new Pen(System.Drawing.Color.Black), r);
+				using (Pen pen = new Pen(System.Drawing.Color.Black))
+					gxOff.DrawRectangle(pen, r);
 			}
 
 			e.Graphics.DrawImage(m_bmpOffscreen, 0, 0);
@@ -119,8 +128,8 @@ namespace FaceProfiler
 
 		private Color BackgroundImageColor(Image img)
 		{
-			Bitmap i = new Bitmap(img);
-			return i.GetPixel(0, 0);
+			using (Bitmap i = new Bitmap(img))
+				return i.GetPixel(0, 0);
 		}
 	}
 }

@@ -41,8 +41,14 @@ namespace FaceProfiler
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			if (m_bmpOffscreen == null)
+			// The buffer is made again when the button has been resized since the last paint.
+			if (m_bmpOffscreen == null || m_bmpOffscreen.Size != ClientSize)
 			{
+				if (m_bmpOffscreen != null)
+				{
+					this.gxOff.Dispose();
+					m_bmpOffscreen.Dispose();
+				}
 				m_bmpOffscreen = new Bitmap(ClientSize.Width, ClientSize.Height);
 				this.gxOff = System.Drawing.Graphics.FromImage(m_bmpOffscreen);
 			}
@@ -70,16 +76,19 @@ namespace FaceProfiler
 				imageTop = 2;
 
 				imgRect = new Rectangle(imageLeft, imageTop, ImageR.Width, ImageR.Height);
-				ImageAttributes att = new ImageAttributes();
-				// The top-left pixel of ImageR becomes transparent. The key comes from ImageR even
-				// when ImageG is drawn, so ImageG is keyed on ImageR's background colour.
-				att.SetColorKey(BackgroundImageColor(imgR), BackgroundImageColor(imgR));
-				// The source starts at (1,1), so the image's top row and left column are not
-				// drawn.
-				gxOff.DrawImage(bPushed ? ImageG : ImageR, imgRect, 1, 1, ImageR.Width, ImageR.Height,
-		GraphicsUnit.Pixel, att);
+				using (ImageAttributes att = new ImageAttributes())
+				{
+					// The top-left pixel of ImageR becomes transparent. The key comes from ImageR even
+					// when ImageG is drawn, so ImageG is keyed on ImageR's background colour.
+					att.SetColorKey(BackgroundImageColor(imgR), BackgroundImageColor(imgR));
+					// The source starts at (1,1), so the image's top row and left column are not
+					// drawn. Without ImageG, a pressed button keeps ImageR.
+					gxOff.DrawImage(bPushed && ImageG != null ? ImageG : ImageR, imgRect, 1, 1, ImageR.Width, ImageR.Height,
+			GraphicsUnit.Pixel, att);
+				}
 				// Text starts 2 px right of the image and 8 px from the top.
-				gxOff.DrawString(Text, myFont, new SolidBrush(bPushed ? System.Drawing.Color.FromArgb(219, 44, 39) : System.Drawing.Color.White), new RectangleF(ImageR.Width + 2, 8, Width - ImageR.Width - 2, Height - 2));
+				using (SolidBrush textBrush = new SolidBrush(bPushed ? System.Drawing.Color.FromArgb(219, 44, 39) : System.Drawing.Color.White))
+					gxOff.DrawString(Text, myFont, textBrush, new RectangleF(ImageR.Width + 2, 8, Width - ImageR.Width - 2, Height - 2));
 			}
 
 			// The border is drawn after the image and text so it stays on top of them.
@@ -88,13 +97,16 @@ namespace FaceProfiler
 				Rectangle r = this.ClientRectangle;
 				r.Width -= 1;
 				r.Height -= 1;
-				gxOff.DrawRectangle(new Pen(System.Drawing.Color.FromArgb(219, 44, 39)), r);
+				using (Pen pen = new Pen(System.Drawing.Color.FromArgb(219, 44, 39)))
+					gxOff.DrawRectangle(pen, r);
 			}
 
 			gxOff.FillRectangle(this.cornerBrush, 0, 0, 1, 1);
 			gxOff.FillRectangle(this.cornerBrush, 0, Height - 1, 1, Height - 1);
 			gxOff.FillRectangle(this.cornerBrush, Width - 1, Height - 1, Width, Height - 1);
 			gxOff.FillRectangle(this.cornerBrush, Width - 1, 0, Width, 1);
+			backBrush.Dispose();
+			cornerBrush.Dispose();
 
 			e.Graphics.DrawImage(this.m_bmpOffscreen, 0, 0);
 
@@ -120,8 +132,8 @@ namespace FaceProfiler
 
 		private Color BackgroundImageColor(Image img)
 		{
-			Bitmap i = new Bitmap(img);
-			return i.GetPixel(0, 0);
+			using (Bitmap i = new Bitmap(img))
+				return i.GetPixel(0, 0);
 		}
 	}
 }

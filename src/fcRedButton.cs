@@ -26,10 +26,15 @@ namespace FaceProfiler
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			if (m_bmpOffscreen == null)
+			if (m_bmpOffscreen == null || m_bmpOffscreen.Size != ClientSize)
 			{
 				// The buffer is sized from ClientSize at the first paint and reused on every later
-				// paint.
+				// paint, until the button is resized.
+				if (m_bmpOffscreen != null)
+				{
+					this.gxOff.Dispose();
+					m_bmpOffscreen.Dispose();
+				}
 				m_bmpOffscreen = new Bitmap(ClientSize.Width, ClientSize.Height);
 				this.gxOff = System.Drawing.Graphics.FromImage(m_bmpOffscreen);
 			}
@@ -58,19 +63,23 @@ namespace FaceProfiler
 				// this keeps the border inside the bitmap.
 				r.Width -= 1;
 				r.Height -= 1;
-				gxOff.DrawRectangle(new Pen(System.Drawing.Color.FromArgb(219, 44, 39)), r);
+				using (Pen pen = new Pen(System.Drawing.Color.FromArgb(219, 44, 39)))
+					gxOff.DrawRectangle(pen, r);
 			}
 
 			float strLen = (gxOff.MeasureString(Text,myFont)).Width; ;
 			// Centres the text horizontally, e.g. Width 100 and text 40 wide gives offset 30.
 			float offset = (this.Width / 2) - (strLen / 2);
-			gxOff.DrawString(this.Text, myFont, new SolidBrush(bPushed ? System.Drawing.Color.FromArgb(219, 44, 39) : System.Drawing.Color.White), new RectangleF(offset, 4, Width - 1, Height - 1));
+			using (SolidBrush textBrush = new SolidBrush(bPushed ? System.Drawing.Color.FromArgb(219, 44, 39) : System.Drawing.Color.White))
+				gxOff.DrawString(this.Text, myFont, textBrush, new RectangleF(offset, 4, Width - 1, Height - 1));
 
 			// Paints the corner pixels in the opposite colour to round off the corners.
 			gxOff.FillRectangle(this.cornerBrush, 0, 0, 1, 1);
 			gxOff.FillRectangle(this.cornerBrush, 0, Height - 1, 1, Height - 1);
 			gxOff.FillRectangle(this.cornerBrush, Width - 1, Height - 1, Width, Height - 1);
 			gxOff.FillRectangle(this.cornerBrush, Width - 1, 0, Width, 1);
+			backBrush.Dispose();
+			cornerBrush.Dispose();
 
 			e.Graphics.DrawImage(this.m_bmpOffscreen, 0, 0);
 

@@ -87,10 +87,11 @@ namespace FaceProfiler
                     return 0.0;
                 }
                 // Text that fails its rule or does not parse reads as 0.0, so a bad entry and a
-                // real zero look the same unless Valid() is checked first.
+                // real zero look the same unless Valid() is checked first. The text is read in the
+                // Globals.USA format that the setter writes.
                 if (IsValid() & IsNumeric(this.Text)) {
                     try {
-                        return Convert.ToDouble(this.Text);
+                        return Convert.ToDouble(this.Text, Globals.USA);
                     } catch {
                     }
                 }
@@ -150,7 +151,7 @@ namespace FaceProfiler
 
                 case Vtype.Number:
                     if (IsNumeric(this.Text)) {
-                        testDouble = Convert.ToDouble(this.Text);
+                        testDouble = Convert.ToDouble(this.Text, Globals.USA);
                         return true;
                     } else {
                         return false;
@@ -158,7 +159,7 @@ namespace FaceProfiler
 
                 case Vtype.GEzero:
                     if (IsNumeric(this.Text)) {
-                        testDouble = Convert.ToDouble(this.Text);
+                        testDouble = Convert.ToDouble(this.Text, Globals.USA);
                         return Convert.ToBoolean(testDouble >= 0.0);
                     } else {
                         return false;
@@ -166,7 +167,7 @@ namespace FaceProfiler
 
                 case Vtype.GTzero:
                     if (IsNumeric(this.Text)) {
-                        testDouble = Convert.ToDouble(this.Text);
+                        testDouble = Convert.ToDouble(this.Text, Globals.USA);
                         return Convert.ToBoolean(testDouble > 0.0);
                     } else {
                         return false;
@@ -174,7 +175,7 @@ namespace FaceProfiler
 
                 case Vtype.LTzero:
                     if (IsNumeric(this.Text)) {
-                        testDouble = Convert.ToDouble(this.Text);
+                        testDouble = Convert.ToDouble(this.Text, Globals.USA);
                         return Convert.ToBoolean(testDouble < 0.0);
                     } else {
                         return false;
@@ -212,7 +213,7 @@ namespace FaceProfiler
 
                 case Vtype.VD:
                     if (IsNumeric(this.Text)) {
-                        testDouble = Convert.ToDouble(this.Text);
+                        testDouble = Convert.ToDouble(this.Text, Globals.USA);
                         // Only whole numbers pass, so 3.0 passes and 3.5 fails.
                         return Convert.ToBoolean(testDouble == Math.Floor(testDouble));
                     } else {
@@ -225,12 +226,13 @@ namespace FaceProfiler
         }
 
         /// <summary>
-        /// Parses with the current culture. Null or empty text counts as not numeric.
+        /// Parses with Globals.USA, the format the box writes. Null or empty text counts as not
+        /// numeric.
         /// </summary>
         bool IsNumeric(string text)
         {
             try {
-                double.Parse(text);
+                double.Parse(text, Globals.USA);
                 return true;
             } catch {
                 return false;

@@ -109,6 +109,15 @@ namespace FaceProfiler.Tests
             {
                 App.Reset();
                 Assert.Equal(12.5, Globals.DrillOffset);
+                // There the value boxes read back the numbers they show: the face's 18.2 degrees
+                // snap to the step of 2.50.
+                App.OpenProfile("Quarry.fp", "1", "1");
+                Assert.Empty(App.Answering(DialogResult.OK, () =>
+                {
+                    App.Main.mnuCalcDHfixed_Click(null, EventArgs.Empty);
+                    App.Click(App.Field<Control>(App.Main.CalcFixedAngle, "btnEstimateFAOpt"));
+                }));
+                Assert.Equal(17.5, Globals.Profile.DrillAngle);
             }
             finally
             {
