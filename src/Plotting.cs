@@ -497,7 +497,7 @@ namespace FaceProfiler
                 {
                     BitmapCaption = System.Convert.ToString(System.Math.Round(CrestX - HighX));
                     PBRDrawText(ref G, BitmapCaption, System.Convert.ToSingle(Width - XAxisTextOffset + 1),
-                        System.Math.Min(System.Convert.ToSingle((HighX - PBR.ScaleTop) / (PBR.FactorY * 0.95)) - 6, (float)(Height - 16)));
+                        System.Math.Min(System.Convert.ToSingle((HighX - PBR.ScaleTop) / (PBR.FactorY * 0.95)) - 6, Height - 16));
                     StopPoint = HighX - DrillSpace2;
                     if (StopPoint < LowY)
                     {
@@ -510,9 +510,9 @@ namespace FaceProfiler
                         {
                             BitmapCaption = System.Convert.ToString(System.Math.Round(Globals.Profile.HoleDepthAtToeZ, 1));
                         }
-                        HighY = System.Math.Min(System.Convert.ToSingle((HighX - PBR.ScaleTop) / (PBR.FactorY * 0.95)) - 6, (float)(Height - 16));
+                        HighY = System.Math.Min(System.Convert.ToSingle((HighX - PBR.ScaleTop) / (PBR.FactorY * 0.95)) - 6, Height - 16);
                         PBRDrawText(ref G, BitmapCaption, System.Convert.ToSingle(Width - XAxisTextOffset + 1),
-                          System.Math.Min(System.Convert.ToSingle((HighX - PBR.ScaleTop) / (PBR.FactorY * 0.95)) - 6, (float)(Height - 16)));
+                          System.Math.Min(System.Convert.ToSingle((HighX - PBR.ScaleTop) / (PBR.FactorY * 0.95)) - 6, Height - 16));
                         break;
                     }
                     else

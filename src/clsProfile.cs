@@ -1210,8 +1210,8 @@ namespace FaceProfiler
         {
             clsCoordinate HoleLocation = new clsCoordinate();
             int i = 0;
-            var OldShot = default(clsShot);
-            var NewShot = default(clsShot);
+            clsShot OldShot = null;
+            clsShot NewShot = null;
             double endX = 0;
             double endY = 0;
             double XC = 0;

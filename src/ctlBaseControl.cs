@@ -65,7 +65,7 @@ namespace FaceProfiler
                         MessageBoxIcon.Question,
                         MessageBoxDefaultButton.Button1);
 
-            return result == DialogResult.OK ? true : false;
+            return result == DialogResult.OK;
         }
 
         protected bool Confirm(string prompt, string title)
@@ -78,7 +78,7 @@ namespace FaceProfiler
                         MessageBoxIcon.Question,
                         MessageBoxDefaultButton.Button1);
 
-            return result == DialogResult.OK ? true : false;
+            return result == DialogResult.OK;
         }
 
         protected bool m_Modal;

@@ -34,7 +34,7 @@ namespace FaceProfiler
             // Regenerates the plot bitmap at the picture box's current size so the pixel scaling
             // used by clicks matches what is drawn. The previous bitmap is released.
             Image oldImage = PB.Image;
-            PB.Image = (Image) Plotting.DoProfileBMP(
+            PB.Image = Plotting.DoProfileBMP(
                 PB.Width,
                 PB.Height,
                 true,

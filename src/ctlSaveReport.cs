@@ -176,7 +176,7 @@ namespace FaceProfiler
 
                 }
 
-                System.Windows.Forms.MessageBox.Show((string)FaceProfiler.Strings.TXT_FILESAVED, (string)FaceProfiler.Strings.APP_TITLE);
+                System.Windows.Forms.MessageBox.Show(FaceProfiler.Strings.TXT_FILESAVED, FaceProfiler.Strings.APP_TITLE);
 
             }
             catch (Exception ex)

@@ -130,7 +130,7 @@ namespace FaceProfiler
             btnDelete.Visible = (nType != clsShot.ShotType.cShotTypeCrest & nType != clsShot.ShotType.cShotTypeToe);
             // The note editor opens only for a Note cell (column 4) on a row that is neither crest
             // nor toe; any other click hides it.
-            if ((int)nType == (int)clsShot.ShotType.cShotTypeCrest | (int)nType == (int)clsShot.ShotType.cShotTypeToe | oCell.ColumnIndex != 4)
+            if (nType == clsShot.ShotType.cShotTypeCrest | nType == clsShot.ShotType.cShotTypeToe | oCell.ColumnIndex != 4)
             {
                 lblNote.Visible = false;
                 btnYes.Visible = false;
@@ -165,7 +165,7 @@ namespace FaceProfiler
             sNote = txtNote.Text;
             // Only floor shots are searched in the floor collection; every other type is looked up
             // among the face shots.
-            bFloorShot = Convert.ToBoolean(r["Type"].ToString() == clsShot.ShotType.cShotTypeFloor.ToString());
+            bFloorShot = r["Type"].ToString() == clsShot.ShotType.cShotTypeFloor.ToString();
             nShotIdx = Convert.ToInt32(r["Idx"].ToString());
             // The drill shot row is the profile's drill shot. If no other shot matches,
             // FindProfileShot returns a new detached shot, so the note lands only on the grid row.

@@ -135,7 +135,7 @@ namespace FaceProfiler
             // The drawing is rebuilt at the current picture box size on every init, including
             // after each step to another profile. The previous bitmap is released.
             Image oldImage = PB.Image;
-            PB.Image = (Bitmap)Plotting.DoProfileBMP(PB.Width, PB.Height, false, true, false, false, false, false);
+            PB.Image = Plotting.DoProfileBMP(PB.Width, PB.Height, false, true, false, false, false, false);
             if (oldImage != null) oldImage.Dispose();
 
             Globals.frmMain.EnableMenus();
@@ -158,7 +158,7 @@ namespace FaceProfiler
             clsProfile[] profiles = Globals.Job.getProfiles();
             for (int i = 0; i < profiles.Length; i++)
             {
-                clsProfile profile = (clsProfile)profiles[i];
+                clsProfile profile = profiles[i];
                 if (profile.Name == Globals.Profile.Name && profile.ParentDrillHoleName.Equals(Globals.DrillHole.Name))
                 {
                     this.iProfileIdx = i;

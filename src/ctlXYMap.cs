@@ -98,8 +98,8 @@ namespace FaceProfiler
             InitializeComponent();
             // Images are set after InitializeComponent because the designer assigns null to both
             // buttons.
-            btnPrint.Image = (Image)Globals.Images.Print;
-            btnReturn.Image = (Image)Globals.Images.Return;
+            btnPrint.Image = Globals.Images.Print;
+            btnReturn.Image = Globals.Images.Return;
             IsModal = true;
 
         }
@@ -113,7 +113,7 @@ namespace FaceProfiler
             // The map is redrawn at the picture box size each time the control is activated. The
             // previous bitmap is released.
             Image oldImage = PB.Image;
-            PB.Image = (Image)Plotting.DrawXYonBMP(PB.Width,PB.Height);
+            PB.Image = Plotting.DrawXYonBMP(PB.Width,PB.Height);
             if (oldImage != null) oldImage.Dispose();
         }
 

@@ -17,7 +17,7 @@ namespace FaceProfiler
 		private int imageTop;
 		private System.Drawing.Graphics gxOff;
 		private Rectangle imgRect;
-		private static Font myFont = new Font("Tahoma", (float)11.25, FontStyle.Bold);
+		private static Font myFont = new Font("Tahoma", 11.25F, FontStyle.Bold);
 		private Brush backBrush;
 		private Brush cornerBrush;
 

@@ -16,7 +16,7 @@ namespace FaceProfiler
 		private System.Drawing.Graphics gxOff;
 		private System.Drawing.Brush backBrush;
 		private System.Drawing.Brush cornerBrush;
-		private static Font myFont = new Font("Tahoma", (float)10.00, System.Drawing.FontStyle.Bold);
+		private static Font myFont = new Font("Tahoma", 10F, System.Drawing.FontStyle.Bold);
 
 		public fcRedButton()
 		{

@@ -160,7 +160,7 @@ namespace FaceProfiler
                 case Vtype.GEzero:
                     if (IsNumeric(this.Text)) {
                         testDouble = Convert.ToDouble(this.Text, Globals.USA);
-                        return Convert.ToBoolean(testDouble >= 0.0);
+                        return testDouble >= 0.0;
                     } else {
                         return false;
                     }
@@ -168,7 +168,7 @@ namespace FaceProfiler
                 case Vtype.GTzero:
                     if (IsNumeric(this.Text)) {
                         testDouble = Convert.ToDouble(this.Text, Globals.USA);
-                        return Convert.ToBoolean(testDouble > 0.0);
+                        return testDouble > 0.0;
                     } else {
                         return false;
                     }
@@ -176,7 +176,7 @@ namespace FaceProfiler
                 case Vtype.LTzero:
                     if (IsNumeric(this.Text)) {
                         testDouble = Convert.ToDouble(this.Text, Globals.USA);
-                        return Convert.ToBoolean(testDouble < 0.0);
+                        return testDouble < 0.0;
                     } else {
                         return false;
                     }
@@ -185,7 +185,7 @@ namespace FaceProfiler
                     if (IsNumeric(this.Text)) {
                         testDouble = Convert.ToDouble(this.Text, Globals.USA);
                         // Both ends are included: 0 and Trig.Get360() pass.
-                        return Convert.ToBoolean(!((testDouble < 0) | (testDouble > Trig.Get360())));
+                        return !((testDouble < 0) | (testDouble > Trig.Get360()));
                     } else {
                         return false;
                     }
@@ -194,7 +194,7 @@ namespace FaceProfiler
                     if (IsNumeric(this.Text)) {
                         testDouble = Convert.ToDouble(this.Text, Globals.USA);
                         // Both ends are excluded: exactly Trig.GetMinus90() or Trig.Get90() fails.
-                        return Convert.ToBoolean(!((testDouble <= Trig.GetMinus90()) | (testDouble >= Trig.Get90())));
+                        return !((testDouble <= Trig.GetMinus90()) | (testDouble >= Trig.Get90()));
                     } else {
                         return false;
                     }
@@ -203,7 +203,7 @@ namespace FaceProfiler
                 case Vtype.HD:
                     if (IsNumeric(this.Text)) {
                         testDouble = Convert.ToDouble(this.Text, Globals.USA);
-                        return Convert.ToBoolean(testDouble >= 0.0);
+                        return testDouble >= 0.0;
                     } else {
                         return false;
                     }
@@ -215,7 +215,7 @@ namespace FaceProfiler
                     if (IsNumeric(this.Text)) {
                         testDouble = Convert.ToDouble(this.Text, Globals.USA);
                         // Only whole numbers pass, so 3.0 passes and 3.5 fails.
-                        return Convert.ToBoolean(testDouble == Math.Floor(testDouble));
+                        return testDouble == Math.Floor(testDouble);
                     } else {
                         return false;
                     }

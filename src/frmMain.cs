@@ -1100,7 +1100,7 @@ namespace FaceProfiler
                     // row is added at the toe depth. Then the depth is forced past the end, which
                     // finishes the loop.
                     if (Depth < BoreDepth + Globals.Profile.SubDrill &&
-                        (double)(Depth + Globals.Profile.DepthIncrement) > BoreDepth &&
+                        (Depth + Globals.Profile.DepthIncrement) > BoreDepth &&
                         Globals.Profile.DrillAngle < 0)
                     {
                         // Beyond toe?
@@ -1138,7 +1138,7 @@ namespace FaceProfiler
                     {
                         Depth = Double.MaxValue;
                     }
-                    else if ((double)(Depth + Globals.Profile.DepthIncrement) < BoreDepth + Globals.Profile.SubDrill)
+                    else if ((Depth + Globals.Profile.DepthIncrement) < BoreDepth + Globals.Profile.SubDrill)
                     {
                         Depth = Depth + Globals.Profile.DepthIncrement;
                     }
