@@ -56,8 +56,7 @@ namespace FaceProfiler
                 using (XmlWriter writer = XmlWriter.Create(Globals.ERROR_LOG, xwSettings)) {
                     ser.Serialize(writer, erl);
                 }
-            } catch (Exception xcpt) {
-                string p = xcpt.Message;
+            } catch {
             }
         }
 
@@ -67,7 +66,7 @@ namespace FaceProfiler
             MessageBoxButtons btns = MessageBoxButtons.OK;
             MessageBoxIcon icns = MessageBoxIcon.Exclamation;
             MessageBoxDefaultButton dflt = MessageBoxDefaultButton.Button1;
-            DialogResult rslt = MessageBox.Show(msg, caption, btns, icns, dflt);
+            MessageBox.Show(msg, caption, btns, icns, dflt);
         }
     }
 

@@ -118,9 +118,8 @@ namespace FaceProfiler
 					Face.StringForm = pa[3];
 					Drill.StringForm = pa[4];
 				}
-				catch (Exception e)
+				catch
 				{
-					String x = e.Message;
 				}
 			}
 		}

@@ -368,7 +368,6 @@ namespace FaceProfiler
             get
             {
                 //get hole coords where the ground surface meets the drill chord
-                double dblGroundDepth = BoreDepth(Toe.Z);
                 double holeAtToeZ = HoleDepthAtToeZ;
                 clsCoordinate cResult = new clsCoordinate();
                 cResult.Y = BoreY(holeAtToeZ);
@@ -478,9 +477,8 @@ namespace FaceProfiler
             {
                 string[] strArgs = null;
                 char[] chSep = { SEPCHAR };
-                string strValue = value;
 
-                strArgs = strValue.Split(chSep);
+                strArgs = value.Split(chSep);
                 // Records of any other field count are ignored, and the profile keeps its current
                 // values.
                 if (strArgs.Length == 20)
@@ -543,9 +541,8 @@ namespace FaceProfiler
         {
             string[] strArgs = null;
             char[] chSep = { SEPCHAR };
-            string strValue = value;
 
-            strArgs = strValue.Split(chSep);
+            strArgs = value.Split(chSep);
             Name = Strings.TXT_PROFILE + " " + strArgs[1];
             PointIDX = int.Parse(strArgs[2]);
             RefAngle = double.Parse(strArgs[3]);

@@ -69,12 +69,11 @@ namespace FaceProfiler
                 List.Clear();
 
 
-                string strValue = value;
-                if (string.IsNullOrEmpty(strValue))
+                if (string.IsNullOrEmpty(value))
                     return;
 
 
-                string[] strArgs = strValue.Split(new string[] { new string(SEPCHAR) }, StringSplitOptions.None);
+                string[] strArgs = value.Split(new string[] { new string(SEPCHAR) }, StringSplitOptions.None);
 
                 foreach (var strArg in strArgs)
                 {

@@ -151,12 +151,9 @@ namespace FaceProfiler
         }
 
         public clsCoordinate getCoordinate(){
-            clsCoordinate retVal;
             // Only Y and Z go into the coordinate, with X always 0, which gives a point in the
             // profile plane.
-            retVal = new clsCoordinate(0, Y, Z);
-
-            return retVal;
+            return new clsCoordinate(0, Y, Z);
         }
 
         public string debugString

@@ -72,15 +72,14 @@ namespace FaceProfiler {
 		private void RememberStem(object sender, EventArgs e) {
 			if (bInitializing) return;
 			double D = 0;
-			fcVTextBox TB = txtStemDepth;
 			// The stem text box and both stem check boxes share this handler. It does nothing when
 			// none of them differ from the last accepted pass.
 			if (strLastStemText == txtStemDepth.Text && bLastStemAngleFlag == chkAdjustAngle.Checked &&
 				bLastStemOffsetFlag == chkAdjustOffset.Checked) return;
 			Globals.Profile.StemAdjustAngle = chkAdjustAngle.Checked;
 			Globals.Profile.StemAdjustOffset = chkAdjustOffset.Checked;
-			if (Utilities.IsNumeric(TB.Text)) {
-				D = TB.ValueAsDouble;
+			if (Utilities.IsNumeric(txtStemDepth.Text)) {
+				D = txtStemDepth.ValueAsDouble;
 				int iCount = 0;
 				foreach (clsShot S in Globals.Profile.Shots) {
 					// A stem depth is accepted only if at least two non-toe shots lie at or below
@@ -116,7 +115,7 @@ namespace FaceProfiler {
 			// remembered as switched off.
 			bLastStemAngleFlag = Globals.Profile.StemAdjustAngle;
 			bLastStemOffsetFlag = Globals.Profile.StemAdjustOffset;
-			strLastStemText = TB.Text;
+			strLastStemText = txtStemDepth.Text;
 		}
 
 		private void RememberToe(object sender, EventArgs e) {

@@ -256,10 +256,8 @@ namespace FaceProfiler
                 Globals.Profile.SubDrill = txtSubdrill.ValueAsDouble;
                 Globals.frmMain.LoadBurdenDT();
 
-                string strTemp = Strings.TXT_HDFROMCREST + "=" + Utilities.FormatNum(Globals.Profile.DrillOffset, 2) + "  " + Strings.TXT_DRILLANGLE + "=" + Globals.Profile.DrillAngle.ToString();
-                lblHDfromCrest.Text = strTemp;
-                strTemp = Strings.TXT_TOTALHOLEDEPTH + "= " + Utilities.FormatNum(Globals.Profile.TotalHoleDepth(), 2);
-                lblTotalHoleDepth.Text = strTemp;
+                lblHDfromCrest.Text = Strings.TXT_HDFROMCREST + "=" + Utilities.FormatNum(Globals.Profile.DrillOffset, 2) + "  " + Strings.TXT_DRILLANGLE + "=" + Globals.Profile.DrillAngle.ToString();
+                lblTotalHoleDepth.Text = Strings.TXT_TOTALHOLEDEPTH + "= " + Utilities.FormatNum(Globals.Profile.TotalHoleDepth(), 2);
 
                 // The job is written only when every step above succeeds; an exception shows the
                 // message and leaves the file unchanged.
@@ -295,10 +293,8 @@ namespace FaceProfiler
                 Globals.Profile.SubDrill = txtSubdrill.ValueAsDouble;
                 Globals.frmMain.LoadBurdenDT();
 
-                string strTemp = Strings.TXT_HDFROMCREST + "=" + Utilities.FormatNum(Globals.Profile.DrillOffset, 2) + "  " + Strings.TXT_DRILLANGLE + "=" + Globals.Profile.DrillAngle.ToString();
-                lblHDfromCrest.Text = strTemp;
-                strTemp = Strings.TXT_TOTALHOLEDEPTH + "= " + Utilities.FormatNum(Globals.Profile.TotalHoleDepth(), 2);
-                lblTotalHoleDepth.Text = strTemp;
+                lblHDfromCrest.Text = Strings.TXT_HDFROMCREST + "=" + Utilities.FormatNum(Globals.Profile.DrillOffset, 2) + "  " + Strings.TXT_DRILLANGLE + "=" + Globals.Profile.DrillAngle.ToString();
+                lblTotalHoleDepth.Text = Strings.TXT_TOTALHOLEDEPTH + "= " + Utilities.FormatNum(Globals.Profile.TotalHoleDepth(), 2);
 
 
                 clsJob.WriteJob();

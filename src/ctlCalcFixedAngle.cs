@@ -120,13 +120,11 @@ namespace FaceProfiler
 
                 // The trailing colon is trimmed from the caption, so "HD from crest:" with an
                 // offset of 1.254 shows as "HD from crest=1.25".
-                string s = FaceProfiler.Strings.CAP_HDFROMCREST.TrimEnd(delimiterChars) + "=" + Utilities.FormatNum(Globals.Profile.DrillOffset, 2)
+                lblHDfromCrest.Text = FaceProfiler.Strings.CAP_HDFROMCREST.TrimEnd(delimiterChars) + "=" + Utilities.FormatNum(Globals.Profile.DrillOffset, 2)
                     + "  " + FaceProfiler.Strings.TXT_DRILLANGLE+"="+ Globals.Profile.DrillAngle.ToString();
-                lblHDfromCrest.Text = s;
                 lblHDfromCrest.Visible = true;
                 // Total depth is depth at toe plus subdrill, for example 12.40 + 0.80 shows 13.20.
-                s = FaceProfiler.Strings.TXT_TOTALHOLEDEPTH + "=" + Utilities.FormatNum(Globals.Profile.HoleDepthAtToeZ + Globals.Profile.SubDrill, 2);
-                lblTotalHoleDepth.Text = s;
+                lblTotalHoleDepth.Text = FaceProfiler.Strings.TXT_TOTALHOLEDEPTH + "=" + Utilities.FormatNum(Globals.Profile.HoleDepthAtToeZ + Globals.Profile.SubDrill, 2);
                 lblTotalHoleDepth.Visible = true;
                 // Complete
                 FaceProfiler.clsJob.WriteJob();

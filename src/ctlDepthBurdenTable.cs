@@ -88,7 +88,6 @@ namespace FaceProfiler
         /// </summary>
         private void DG_SaveNewDBNote(object sender, EventArgs e)
         {
-            DataGridViewCell dgc = DG.CurrentCell;
             DataRow dr = Globals.frmMain.gds.Tables["DB"].Rows[m_RowIndex];
             string Note = txtNote.Text;
             dr.BeginEdit();

@@ -67,7 +67,7 @@ namespace FaceProfiler
 					gxOff.DrawRectangle(pen, r);
 			}
 
-			float strLen = (gxOff.MeasureString(Text,myFont)).Width; ;
+			float strLen = (gxOff.MeasureString(Text,myFont)).Width;
 			// Centres the text horizontally, e.g. Width 100 and text 40 wide gives offset 30.
 			float offset = (this.Width / 2) - (strLen / 2);
 			using (SolidBrush textBrush = new SolidBrush(bPushed ? System.Drawing.Color.FromArgb(219, 44, 39) : System.Drawing.Color.White))

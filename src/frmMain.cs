@@ -1302,10 +1302,8 @@ namespace FaceProfiler
 
                 //------------------------------------------------------------
                 oDB = new clsDepthBurden();
-                DataRow oRow;
-                foreach (DataRow oRow_loopVariable in dtbl.Rows)
+                foreach (DataRow oRow in dtbl.Rows)
                 {
-                    oRow = oRow_loopVariable;
                     oDBEntry = new clsDBEntry();
                     // Cells with no numeric burden, such as the undefined text, become NaN.
                     try
