@@ -123,7 +123,7 @@ namespace FaceProfiler
             double StopPoint;
             double CrestX, CrestY, HighX, HighY, LowY, ScaleXmax;
             string BitmapCaption;
-            global::System.Drawing.Font MyFont1 = new Font("Tahoma", 9.5f, FontStyle.Regular);
+            Font MyFont1 = new Font("Tahoma", 9.5f, FontStyle.Regular);
             double XAxisTextOffset;
             double DrillSpace2, DrillSpace;
             double DrillY, PBX;

@@ -49,7 +49,7 @@ namespace FaceProfiler
             {
                 // Avoids a doubled prefix for names that already carry it, such as those built by
                 // setStringFormWM6.
-                if (this.Name.StartsWith(FaceProfiler.Strings.TXT_DRILLHOLE))
+                if (this.Name.StartsWith(Strings.TXT_DRILLHOLE))
                     return Name;
 
                 return Strings.TXT_DRILLHOLE + " " + this.Name;

@@ -29,32 +29,32 @@ namespace FaceProfiler
         public ctlCalcFixedAngle()
         {
             this.InitializeComponent();
-            this.lblBurden.Text = FaceProfiler.Strings.CAP_BURDEN;
-            this.lblDepthIncrement.Text = FaceProfiler.Strings.CAP_DEPTHINCREMENT;
-            this.lblDrillAngleIncrement.Text = FaceProfiler.Strings.CAP_DRILLANGLEINCREMENT;
-            this.lblMaxAngle.Text = FaceProfiler.Strings.CAP_MAXANGLE;
-            this.lblStem.Text = FaceProfiler.Strings.CAP_STEM;
-            this.lblSubdrill.Text = FaceProfiler.Strings.CAP_SUBDRILL;
-            this.lblOptBurden.Text = FaceProfiler.Strings.CAP_OPTBURDEN;
-            this.btnPlot.Text = FaceProfiler.Strings.BTN_PLOT;
-            this.btnTable.Text = FaceProfiler.Strings.BTN_TABLE;
-            this.btnEstimateFAOpt.Text = FaceProfiler.Strings.BTN_CALCOPT;
-            this.btnEstimateFAMin.Text = FaceProfiler.Strings.BTN_CALCMIN;
+            this.lblBurden.Text = Strings.CAP_BURDEN;
+            this.lblDepthIncrement.Text = Strings.CAP_DEPTHINCREMENT;
+            this.lblDrillAngleIncrement.Text = Strings.CAP_DRILLANGLEINCREMENT;
+            this.lblMaxAngle.Text = Strings.CAP_MAXANGLE;
+            this.lblStem.Text = Strings.CAP_STEM;
+            this.lblSubdrill.Text = Strings.CAP_SUBDRILL;
+            this.lblOptBurden.Text = Strings.CAP_OPTBURDEN;
+            this.btnPlot.Text = Strings.BTN_PLOT;
+            this.btnTable.Text = Strings.BTN_TABLE;
+            this.btnEstimateFAOpt.Text = Strings.BTN_CALCOPT;
+            this.btnEstimateFAMin.Text = Strings.BTN_CALCMIN;
         }
 
         public override void InitControl()
         {
-            this.lblControlCaption.Text = global::FaceProfiler.Globals.Profile.DrillHoleProfileCaption();
+            this.lblControlCaption.Text = Globals.Profile.DrillHoleProfileCaption();
             this.lblHDfromCrest.Text = "";
             this.lblTotalHoleDepth.Text = "";
             this.btnTable.Enabled = false;
             this.btnPlot.Enabled = false;
-            this.txtDepthIncrement.ValueAsDouble = global::FaceProfiler.Globals.Profile.DepthIncrement;
-            this.txtDrillIncrement.ValueAsDouble = global::FaceProfiler.Globals.DrillAngleIncrement;
-            this.txtMaxAngle.ValueAsDouble = global::FaceProfiler.Globals.MaxDrillAngle;
-            this.txtMinBurden.ValueAsDouble = global::FaceProfiler.Globals.Profile.Burden;
-            this.txtStemDepth.ValueAsDouble = global::FaceProfiler.Globals.Profile.StemDepth;
-            this.txtSubdrill.ValueAsDouble = global::FaceProfiler.Globals.Profile.SubDrill;
+            this.txtDepthIncrement.ValueAsDouble = Globals.Profile.DepthIncrement;
+            this.txtDrillIncrement.ValueAsDouble = Globals.DrillAngleIncrement;
+            this.txtMaxAngle.ValueAsDouble = Globals.MaxDrillAngle;
+            this.txtMinBurden.ValueAsDouble = Globals.Profile.Burden;
+            this.txtStemDepth.ValueAsDouble = Globals.Profile.StemDepth;
+            this.txtSubdrill.ValueAsDouble = Globals.Profile.SubDrill;
             // This screen is recorded as the main form's previous control.
             Globals.frmMain.PreviousControl = this;
        }
@@ -88,7 +88,7 @@ namespace FaceProfiler
                 // leaves the profile burden unchanged.
                 if (Globals.Profile.Shots.Count < 4)
                 {
-                    MessageBox.Show(FaceProfiler.Strings.ERR_MUSTHAVETWOFACESHOTS, FaceProfiler.Strings.APP_TITLE);
+                    MessageBox.Show(Strings.ERR_MUSTHAVETWOFACESHOTS, Strings.APP_TITLE);
                     return;
                 }
                 Globals.Profile.Burden = txtMinBurden.ValueAsDouble;
@@ -120,15 +120,15 @@ namespace FaceProfiler
 
                 // The trailing colon is trimmed from the caption, so "HD from crest:" with an
                 // offset of 1.254 shows as "HD from crest=1.25".
-                lblHDfromCrest.Text = FaceProfiler.Strings.CAP_HDFROMCREST.TrimEnd(delimiterChars) + "=" + Utilities.FormatNum(Globals.Profile.DrillOffset, 2)
-                    + "  " + FaceProfiler.Strings.TXT_DRILLANGLE+"="+ Globals.Profile.DrillAngle.ToString();
+                lblHDfromCrest.Text = Strings.CAP_HDFROMCREST.TrimEnd(delimiterChars) + "=" + Utilities.FormatNum(Globals.Profile.DrillOffset, 2)
+                    + "  " + Strings.TXT_DRILLANGLE+"="+ Globals.Profile.DrillAngle.ToString();
                 lblHDfromCrest.Visible = true;
                 // Total depth is depth at toe plus subdrill, for example 12.40 + 0.80 shows 13.20.
-                lblTotalHoleDepth.Text = FaceProfiler.Strings.TXT_TOTALHOLEDEPTH + "=" + Utilities.FormatNum(Globals.Profile.HoleDepthAtToeZ + Globals.Profile.SubDrill, 2);
+                lblTotalHoleDepth.Text = Strings.TXT_TOTALHOLEDEPTH + "=" + Utilities.FormatNum(Globals.Profile.HoleDepthAtToeZ + Globals.Profile.SubDrill, 2);
                 lblTotalHoleDepth.Visible = true;
                 // Complete
-                FaceProfiler.clsJob.WriteJob();
-                FaceProfiler.Program.SaveAppSettings();
+                clsJob.WriteJob();
+                Program.SaveAppSettings();
                 // Table and plot stay disabled from InitControl until a calculation completes
                 // without an exception.
                 btnTable.Enabled = true;
@@ -136,7 +136,7 @@ namespace FaceProfiler
             }
             catch (Exception ex)
             {
-                MessageBox.Show("EstDrillAngle:\n" + ex.Message, FaceProfiler.Strings.APP_TITLE);
+                MessageBox.Show("EstDrillAngle:\n" + ex.Message, Strings.APP_TITLE);
             }
         }
 
@@ -167,7 +167,7 @@ namespace FaceProfiler
             // The maximum angle must lie from 1 to 45 inclusive.
             if (dVal < 1 | dVal > 45)
             {
-                MessageBox.Show(FaceProfiler.Strings.ERR_INVALIDMAXDRILLANGLE);
+                MessageBox.Show(Strings.ERR_INVALIDMAXDRILLANGLE);
                 return false;
             }
             try
@@ -179,11 +179,11 @@ namespace FaceProfiler
                 // Calculated subdrill is switched off before the burden table is reloaded.
                 Globals.Profile.CalculatedSubDrillEnabled = false;
                 Globals.frmMain.LoadBurdenDT();
-                FaceProfiler.clsJob.WriteJob();
+                clsJob.WriteJob();
             }
             catch (Exception ex)
             {
-                MessageBox.Show("CheckEnterDrillHoleValues:\n" + ex.Message, FaceProfiler.Strings.APP_TITLE);
+                MessageBox.Show("CheckEnterDrillHoleValues:\n" + ex.Message, Strings.APP_TITLE);
                 return false;
             }
             return true;

@@ -19,29 +19,29 @@ namespace FaceProfiler
         public ctlPrintReport()
         {
             this.InitializeComponent();
-            lblControlCaption.Text = FaceProfiler.Strings.CAP_REPORTS;
-            lblReportType.Text = FaceProfiler.Strings.CAP_REPORTTYPE;
-            lblDepthIncrement.Text = FaceProfiler.Strings.CAP_DEPTHINCREMENT;
-            chkBurdenGrid.Text = FaceProfiler.Strings.CAP_BURDENGRID;
-			chkHorizontalLines.Text = FaceProfiler.Strings.CAP_HORIZONTALBURDENLINES;
-			chkPrintShotTable.Text = FaceProfiler.Strings.CAP_PRINTSHOTTABLE;
-            btnClose.Text = FaceProfiler.Strings.BTN_CLOSE;
-            btnPrint.Text = FaceProfiler.Strings.BTN_PRINT;
+            lblControlCaption.Text = Strings.CAP_REPORTS;
+            lblReportType.Text = Strings.CAP_REPORTTYPE;
+            lblDepthIncrement.Text = Strings.CAP_DEPTHINCREMENT;
+            chkBurdenGrid.Text = Strings.CAP_BURDENGRID;
+			chkHorizontalLines.Text = Strings.CAP_HORIZONTALBURDENLINES;
+			chkPrintShotTable.Text = Strings.CAP_PRINTSHOTTABLE;
+            btnClose.Text = Strings.BTN_CLOSE;
+            btnPrint.Text = Strings.BTN_PRINT;
             // The order of these items must match the index cases in btnPrint_Click.
             this.cboReportType.Items.Clear();
-            this.cboReportType.Items.Add(FaceProfiler.Strings.OPT_JOBREPORT);
-            this.cboReportType.Items.Add(FaceProfiler.Strings.OPT_PROFILELIST);
-            this.cboReportType.Items.Add(FaceProfiler.Strings.OPT_PROFILESUMMARY);
-            this.cboReportType.Items.Add(FaceProfiler.Strings.CAP_XYMAP);
+            this.cboReportType.Items.Add(Strings.OPT_JOBREPORT);
+            this.cboReportType.Items.Add(Strings.OPT_PROFILELIST);
+            this.cboReportType.Items.Add(Strings.OPT_PROFILESUMMARY);
+            this.cboReportType.Items.Add(Strings.CAP_XYMAP);
         }
         
         public override void InitControl()
         {
             // Setting index 0 raises SelectedIndexChanged, which shows the depth increment field.
             cboReportType.SelectedIndex = 0;
-            if (FaceProfiler.Globals.Profile != null)
+            if (Globals.Profile != null)
             {
-                txtDepthIncrement.ValueAsDouble = FaceProfiler.Globals.Profile.DepthIncrement;
+                txtDepthIncrement.ValueAsDouble = Globals.Profile.DepthIncrement;
             }
         }
 
@@ -62,16 +62,16 @@ namespace FaceProfiler
                 return;
             }
             // With no selected profiles, the click returns without a message.
-            if (global::FaceProfiler.Globals.SelectedProfiles.Count == 0)
+            if (Globals.SelectedProfiles.Count == 0)
             {
                 return;
             }
             // The options are stored globally before printing, so they remain set even if printing
             // fails.
-            FaceProfiler.Printing.PrintOptionDepthIncrement = txtDepthIncrement.ValueAsDouble;
-			FaceProfiler.Globals.bBurdenGrid = chkBurdenGrid.Checked;
-			FaceProfiler.Printing.PrintOptionShowShotTable = chkPrintShotTable.Checked;
-			FaceProfiler.Globals.bHorizontalBurdenLines = chkHorizontalLines.Checked;
+            Printing.PrintOptionDepthIncrement = txtDepthIncrement.ValueAsDouble;
+			Globals.bBurdenGrid = chkBurdenGrid.Checked;
+			Printing.PrintOptionShowShotTable = chkPrintShotTable.Checked;
+			Globals.bHorizontalBurdenLines = chkHorizontalLines.Checked;
             try
             {
                 // An index outside 0 to 3 leaves the report type as None.
@@ -91,7 +91,7 @@ namespace FaceProfiler
                         iReport = Printing.PrintReportTypeCode.XYMap;
                         break;
                 }
-                FaceProfiler.Printing.InitPrinting(iReport);
+                Printing.InitPrinting(iReport);
             }
             catch (Exception ex)
             {

@@ -176,7 +176,7 @@ namespace FaceProfiler
 
                 }
 
-                System.Windows.Forms.MessageBox.Show(FaceProfiler.Strings.TXT_FILESAVED, FaceProfiler.Strings.APP_TITLE);
+                System.Windows.Forms.MessageBox.Show(Strings.TXT_FILESAVED, Strings.APP_TITLE);
 
             }
             catch (Exception ex)
@@ -271,7 +271,7 @@ namespace FaceProfiler
 
 				if (bSpreadsheetFormat)
 				{
-					txtOut.WriteLine(FaceProfiler.Strings.TXT_DEPTH + "," + FaceProfiler.Strings.TXT_BURDEN);
+					txtOut.WriteLine(Strings.TXT_DEPTH + "," + Strings.TXT_BURDEN);
 				}
 				else
 				{
@@ -320,11 +320,11 @@ namespace FaceProfiler
 						{
 							// Undefined spreadsheet rows carry no note column, so they have one
 							// field fewer than defined rows.
-							strProfileReport = FormatNum(sngDepth) + "," + FaceProfiler.Strings.TXT_UNDEF;
+							strProfileReport = FormatNum(sngDepth) + "," + Strings.TXT_UNDEF;
 						}
 						else
 						{
-                            strProfileReport = reportColumns[(int)bcolHeading.bcolDepth].paddedValue(FormatNum(sngDepth)) + reportColumns[(int)bcolHeading.bcolBurden].paddedValue(FaceProfiler.Strings.TXT_UNDEF) + "   " + System.Convert.ToString(dsRow["Note"]);
+                            strProfileReport = reportColumns[(int)bcolHeading.bcolDepth].paddedValue(FormatNum(sngDepth)) + reportColumns[(int)bcolHeading.bcolBurden].paddedValue(Strings.TXT_UNDEF) + "   " + System.Convert.ToString(dsRow["Note"]);
                         }
 					}
 
@@ -338,7 +338,7 @@ namespace FaceProfiler
 				// Loop through all shots
 				if (bSpreadsheetFormat)
 				{
-					txtOut.WriteLine(FaceProfiler.Strings.TXT_SHOT + "," + FaceProfiler.Strings.TXT_AZ + "," + FaceProfiler.Strings.TXT_SD + "," + FaceProfiler.Strings.TXT_INC + "," + FaceProfiler.Strings.TXT_TH + ",X,Y,Z," + FaceProfiler.Strings.TXT_NOTE);
+					txtOut.WriteLine(Strings.TXT_SHOT + "," + Strings.TXT_AZ + "," + Strings.TXT_SD + "," + Strings.TXT_INC + "," + Strings.TXT_TH + ",X,Y,Z," + Strings.TXT_NOTE);
 				}
 				else
 				{
@@ -372,11 +372,11 @@ namespace FaceProfiler
 
 					if (bSpreadsheetFormat)
 					{
-						strProfileReport = FaceProfiler.Strings.TXT_DRILLHOLE + "," + strAz + "," + strSd + "," + strInc + "," + strTh + "," + strX + "," + strY + "," + strZ + ",";
+						strProfileReport = Strings.TXT_DRILLHOLE + "," + strAz + "," + strSd + "," + strInc + "," + strTh + "," + strX + "," + strY + "," + strZ + ",";
 					}
 					else
 					{
-						strProfileReport = reportColumns[(int)shotColHeading.shotColhDrillhole].paddedValue(FaceProfiler.Strings.TXT_DRILLHOLE) + reportColumns[(int)shotColHeading.shotColAz].paddedValue(strAz) + reportColumns[(int)shotColHeading.shotColDistance].paddedValue(strSd) + reportColumns[(int)shotColHeading.shotColInc].paddedValue(strInc) + reportColumns[(int)shotColHeading.shotColTh].paddedValue(strTh) + reportColumns[(int)shotColHeading.shotColX].paddedValue(strX) + reportColumns[(int)shotColHeading.shotColY].paddedValue(strY) + reportColumns[(int)shotColHeading.shotColZ].paddedValue(strZ);
+						strProfileReport = reportColumns[(int)shotColHeading.shotColhDrillhole].paddedValue(Strings.TXT_DRILLHOLE) + reportColumns[(int)shotColHeading.shotColAz].paddedValue(strAz) + reportColumns[(int)shotColHeading.shotColDistance].paddedValue(strSd) + reportColumns[(int)shotColHeading.shotColInc].paddedValue(strInc) + reportColumns[(int)shotColHeading.shotColTh].paddedValue(strTh) + reportColumns[(int)shotColHeading.shotColX].paddedValue(strX) + reportColumns[(int)shotColHeading.shotColY].paddedValue(strY) + reportColumns[(int)shotColHeading.shotColZ].paddedValue(strZ);
 					}
 					strProfileReport += "  " + s.Note;
 
@@ -437,7 +437,7 @@ namespace FaceProfiler
                     {
                         // Floor shots with no note are marked with the floor text instead. That
                         // text is appended without the two-space gap.
-                        strProfileReport += FaceProfiler.Strings.TXT_FLOOR;
+                        strProfileReport += Strings.TXT_FLOOR;
                     }
 
                     txtOut.WriteLine(strProfileReport);
@@ -474,7 +474,7 @@ namespace FaceProfiler
 
             if (bSpreadsheetFormat)
 			{
-                txtOut.WriteLine(FaceProfiler.Strings.TXT_DRILLHOLE + "," + FaceProfiler.Strings.TXT_PROFILE + "," + FaceProfiler.Strings.TXT_BENCHHEIGHT + "," + FaceProfiler.Strings.TXT_DRILLOFFSET + "," + FaceProfiler.Strings.TXT_DRILLANGLE + "," + FaceProfiler.Strings.TXT_SUBDRILL + "," + FaceProfiler.Strings.TXT_STEMDEPTH + "," + FaceProfiler.Strings.TXT_TOEHEIGHT + "," + FaceProfiler.Strings.TXT_HOLEDEPTH + "," + FaceProfiler.Strings.TXT_NOTE);
+                txtOut.WriteLine(Strings.TXT_DRILLHOLE + "," + Strings.TXT_PROFILE + "," + Strings.TXT_BENCHHEIGHT + "," + Strings.TXT_DRILLOFFSET + "," + Strings.TXT_DRILLANGLE + "," + Strings.TXT_SUBDRILL + "," + Strings.TXT_STEMDEPTH + "," + Strings.TXT_TOEHEIGHT + "," + Strings.TXT_HOLEDEPTH + "," + Strings.TXT_NOTE);
             }
 			else
 			{
