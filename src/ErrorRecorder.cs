@@ -62,11 +62,10 @@ namespace FaceProfiler
 
         public static void Report(string msg)
         {
-            const string caption = "Face Profiler";
             MessageBoxButtons btns = MessageBoxButtons.OK;
             MessageBoxIcon icns = MessageBoxIcon.Exclamation;
             MessageBoxDefaultButton dflt = MessageBoxDefaultButton.Button1;
-            MessageBox.Show(msg, caption, btns, icns, dflt);
+            MessageBox.Show(msg, Globals.APP_TITLE, btns, icns, dflt);
         }
     }
 

@@ -92,7 +92,7 @@ namespace FaceProfiler
 
             try
             {
-                RegistryKey rkLocation = Registry.CurrentUser.CreateSubKey(@"Software\CYVONEX\FaceProfiler");
+                RegistryKey rkLocation = Registry.CurrentUser.CreateSubKey(Globals.REGISTRY_PATH);
                 // The registry value overrides the default; it is not checked for existence here.
                 Globals.DATA_DIR = (String)rkLocation.GetValue("InitDir", 
                     Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\FaceProfiler\Data\");
@@ -201,7 +201,7 @@ namespace FaceProfiler
         {
             try
             {
-                RegistryKey rkLocation = Registry.CurrentUser.CreateSubKey(@"Software\CYVONEX\FaceProfiler");
+                RegistryKey rkLocation = Registry.CurrentUser.CreateSubKey(Globals.REGISTRY_PATH);
                 rkLocation.SetValue("InitDir", Globals.DATA_DIR);
                 rkLocation.Close();
             }

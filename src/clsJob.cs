@@ -205,10 +205,10 @@ namespace FaceProfiler
                 // The first line is always the job header; a name ending in neither ".fp" nor
                 // ".fprd" reads only this line.
                 line = sr.ReadLine();
-                if (JobName.EndsWith(".fp"))
+                if (JobName.EndsWith(Globals.FILE_SUFFIX))
                 {
                     // Replace removes every ".fp" in the name, not just the extension.
-                    Globals.Job.Name = JobName.Replace(".fp", "");
+                    Globals.Job.Name = JobName.Replace(Globals.FILE_SUFFIX, "");
                     Globals.Job.StringForm = line;
                     while (sr.Peek() >= 0)
                     {
@@ -259,9 +259,9 @@ namespace FaceProfiler
                         }
                     }
                 }
-                else if (JobName.EndsWith(".fprd"))
+                else if (JobName.EndsWith(Globals.FILE_SUFFIX_WM6))
                 {
-                    Globals.Job.Name = JobName.Replace(".fprd", "");
+                    Globals.Job.Name = JobName.Replace(Globals.FILE_SUFFIX_WM6, "");
                     // The handheld header holds the job name and a few numbers only, so the dates
                     // are set to now.
                     Globals.Job.setStringFormWM6(line);
@@ -341,7 +341,7 @@ namespace FaceProfiler
                 Globals.Job.DateModified = Utilities.DateString;
                 // Always writes ".fp", so saving a job read from ".fprd" creates a new file beside
                 // the old one.
-                sw = new StreamWriter(Globals.DATA_DIR + Globals.Job.Name + ".fp", false); // v5.4.0 subbed constant
+                sw = new StreamWriter(Globals.DATA_DIR + Globals.Job.Name + Globals.FILE_SUFFIX, false); // v5.4.0 subbed constant
                 sw.WriteLine(Globals.Job.StringForm);
                 foreach (clsDrillHole dh in Globals.Job.DrillHoles)
                 {
@@ -491,8 +491,8 @@ namespace FaceProfiler
             clsDrillHole openDrillHole = Globals.DrillHole;
             clsProfile openProfile = Globals.Profile;
             items = new List<string>();
-            addJobItems(Directory.GetFiles(Globals.DATA_DIR, "*.fp")); // v5.4.0 subbed constant
-            addJobItems(Directory.GetFiles(Globals.DATA_DIR, "*.fprd")); // v5.4.0 subbed constant
+            addJobItems(Directory.GetFiles(Globals.DATA_DIR, "*" + Globals.FILE_SUFFIX)); // v5.4.0 subbed constant
+            addJobItems(Directory.GetFiles(Globals.DATA_DIR, "*" + Globals.FILE_SUFFIX_WM6)); // v5.4.0 subbed constant
             Globals.Job = openJob;
             Globals.DrillHole = openDrillHole;
             Globals.Profile = openProfile;

@@ -234,7 +234,7 @@ namespace FaceProfiler
 
         /// <summary>
         /// Finds a shot by point number in the floor or face collection and also requires a
-        /// matching type (1 for floor, 4 otherwise).
+        /// matching type (floor, or face otherwise).
         /// </summary>
         protected clsShot FindProfileShot(int ShotIdx, bool SearchFloorShots)
         {
@@ -243,7 +243,7 @@ namespace FaceProfiler
             {
                 if (oShot.PointIdx == ShotIdx)
                 {
-                    if ((int)oShot.Type == (SearchFloorShots ? 1 : 4))
+                    if (oShot.Type == (SearchFloorShots ? clsShot.ShotType.cShotTypeFloor : clsShot.ShotType.cShotTypeFace))
                     {
                         return oShot;
                     }
