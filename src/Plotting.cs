@@ -113,7 +113,7 @@ namespace FaceProfiler
             System.Drawing.SolidBrush Wht = new System.Drawing.SolidBrush(System.Drawing.Color.White);
             Pen Pen1 = new Pen(Color.Black);
             double XDiff;
-            double D1;
+            double SavedDrillAngle;
             clsCoordinate Coord1 = new clsCoordinate();
             clsCoordinate Coord2 = new clsCoordinate();
             clsCoordinate CoordFace = new clsCoordinate();
@@ -324,7 +324,7 @@ namespace FaceProfiler
                 {
                     // The drill angle is set to 0 while the stem and toe face points are looked
                     // up, then restored afterwards. An exception in between would leave it at 0.
-                    D1 = Globals.Profile.DrillAngle;
+                    SavedDrillAngle = Globals.Profile.DrillAngle;
                     Globals.Profile.DrillAngle = 0;
                     //Do Stem and ToeHeight s if bAdjustAngle (Stem could have been in Profile import that caused bAdjustAngle to be set
                     if (bStemOn)
@@ -346,7 +346,7 @@ namespace FaceProfiler
                             PBRDrawLine(ref G, Pen1, CoordFace.Y, Globals.Profile.Toe.Z + Globals.Profile.ToeHeight, HighY, Globals.Profile.Toe.Z + Globals.Profile.ToeHeight);
                         }
                     }
-                    Globals.Profile.DrillAngle = D1;
+                    Globals.Profile.DrillAngle = SavedDrillAngle;
                 }
 
                 Pen1.Color = Color.Red;
@@ -568,46 +568,46 @@ namespace FaceProfiler
             System.Drawing.SolidBrush _brush1 = new System.Drawing.SolidBrush(System.Drawing.Color.White);
             System.Drawing.Pen _pen = new System.Drawing.Pen(System.Drawing.Color.Black);
 
-            double BurdenThick = 0.0;
-            double NumPoints = 0.0;
+            double Burden = 0.0;
+            double Depth = 0.0;
 
             DataRow DR = null;
             DataTable DT = null;
 
-	        String strys = Strings.TXT_DEPTH, strystthick = Strings.TXT_BURDEN,strystInfo = Strings.TXT_NOTE + "          ",ys="\n",ysthick="\n",ysInfo = "\n";
+	        String depthHeading = Strings.TXT_DEPTH, burdenHeading = Strings.TXT_BURDEN,noteHeading = Strings.TXT_NOTE + "          ",depthColumn="\n",burdenColumn="\n",noteColumn = "\n";
 
             DT = gds.Tables["DB"];
 
             for (int i = 0; i < DT.Rows.Count; i++)
             {
                 DR = DT.Rows[i];
-                NumPoints = Convert.ToDouble(DR[0]);
-                ys = ys  + Utilities.FormatNum(NumPoints, 2) + "\n";
+                Depth = Convert.ToDouble(DR[0]);
+                depthColumn = depthColumn  + Utilities.FormatNum(Depth, 2) + "\n";
 
 
                 // Blank or undefined burden cells are shown as the undefined text, with an empty
                 // note, so the three columns stay line-aligned.
                 if (DR[1].ToString().Length > 0  &&  DR[1].ToString().Trim().ToUpper() != Strings.TXT_UNDEF.Trim().ToUpper())
                 {
-                    BurdenThick = Convert.ToDouble(DR[1].ToString());
-                    ysthick = ysthick + Utilities.FormatNum(BurdenThick, 2) + "\n";
-                    ysInfo = ysInfo + DR["Note"].ToString() + "\n";
+                    Burden = Convert.ToDouble(DR[1].ToString());
+                    burdenColumn = burdenColumn + Utilities.FormatNum(Burden, 2) + "\n";
+                    noteColumn = noteColumn + DR["Note"].ToString() + "\n";
 
                 }
 
                 else
                 {
-                    ysthick = ysthick + Strings.TXT_UNDEF + "\n";
-                    ysInfo = ysInfo + "\n";
+                    burdenColumn = burdenColumn + Strings.TXT_UNDEF + "\n";
+                    noteColumn = noteColumn + "\n";
                 }
 	
             }
 
 
-	        String str= Strings.CAP_JOB + "\n" + Strings.CAP_DRILLHOLE + "\n" + Strings.CAP_PROFILE + "\n" + Strings.CAP_DATECREATED + "\n" + Strings.CAP_DATEMODIFIED + "\n" + Strings.CAP_BENCHHEIGHT + "\n" + Strings.CAP_OFFSET +  
+	        String labels= Strings.CAP_JOB + "\n" + Strings.CAP_DRILLHOLE + "\n" + Strings.CAP_PROFILE + "\n" + Strings.CAP_DATECREATED + "\n" + Strings.CAP_DATEMODIFIED + "\n" + Strings.CAP_BENCHHEIGHT + "\n" + Strings.CAP_OFFSET +  
                                 "\n" + Strings.CAP_DRILLANGLE + "\n" + Strings.CAP_SUBDRILL  + "\n" + Strings.CAP_STEMDEPTH + "\n" + Strings.CAP_DEPTH + "\n" + Strings.CAP_TOEHEIGHT + "\n" + Strings.TXT_TOTALHOLEDEPTH + ":" ;
 
-	        String strValues =  Globals.Job.Name + "\n" + Globals.Profile.ParentDrillHoleName  + "\n" + Globals.Profile.Name + "\n" + Globals.Profile.DateCreated + "\n" + Globals.Profile.DateModified +
+	        String values =  Globals.Job.Name + "\n" + Globals.Profile.ParentDrillHoleName  + "\n" + Globals.Profile.Name + "\n" + Globals.Profile.DateCreated + "\n" + Globals.Profile.DateModified +
                                 "\n" + Utilities.FormatNum(Globals.Profile.FaceHeight) + "\n" + Utilities.FormatNum(Globals.Profile.DrillOffset ) + "\n" + Utilities.FormatNum(Globals.Profile.DrillAngle) + "\n" + Utilities.FormatNum(Globals.Profile.SubDrill) + 
                                 "\n" + Utilities.FormatNum(Globals.Profile.StemDepth) + "\n" + Utilities.FormatNum(Globals.Profile.HoleDepthAtToeZ) + "\n" + ((Globals.Profile.ToeHeightActive == true) ? FormatNum(Globals.Profile.ToeHeight) : Strings.TXT_NOTUSED) + "\n" + Utilities.FormatNum(Globals.Profile.TotalHoleDepth());
 	
@@ -628,7 +628,7 @@ namespace FaceProfiler
                 float height;
                 // The page height is chosen from the measured height of the depth column. The 1x1
                 // bitmap exists only to provide a Graphics object for this measurement.
-                stringSize1 = graph.MeasureString(ys, MyFont2);
+                stringSize1 = graph.MeasureString(depthColumn, MyFont2);
                 height = stringSize1.Height;
 
 
@@ -660,16 +660,16 @@ namespace FaceProfiler
                     // The plot is centred horizontally. The labels sit at x = 15 and x = 200, and
                     // the table columns at 900, 975 and 1050, all starting 24 pixels from the top.
                     graphs.DrawImage(pb, bmpSummary.Width / 2 - pb.Width / 2, 24);
-                    graphs.DrawString(str, MyFont1, _brush, 15, 24);
-                    graphs.DrawString(strValues, MyFont1, _brush, 200, 24);
+                    graphs.DrawString(labels, MyFont1, _brush, 15, 24);
+                    graphs.DrawString(values, MyFont1, _brush, 200, 24);
 
-                    graphs.DrawString(strys, MyFont3, _brush, 900, 24);
-                    graphs.DrawString(strystthick, MyFont3, _brush, 975, 24);
-                    graphs.DrawString(strystInfo, MyFont3, _brush, 1050, 24);
+                    graphs.DrawString(depthHeading, MyFont3, _brush, 900, 24);
+                    graphs.DrawString(burdenHeading, MyFont3, _brush, 975, 24);
+                    graphs.DrawString(noteHeading, MyFont3, _brush, 1050, 24);
 
-                    graphs.DrawString(ys, MyFont2, _brush, 900, 24);
-                    graphs.DrawString(ysthick, MyFont2, _brush, 975, 24);
-                    graphs.DrawString(ysInfo, MyFont2, _brush, 1050, 24);
+                    graphs.DrawString(depthColumn, MyFont2, _brush, 900, 24);
+                    graphs.DrawString(burdenColumn, MyFont2, _brush, 975, 24);
+                    graphs.DrawString(noteColumn, MyFont2, _brush, 1050, 24);
                 }
                 // The profile plot is now part of the page; the page itself goes to the caller.
                 pb.Dispose();

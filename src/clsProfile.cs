@@ -902,33 +902,33 @@ namespace FaceProfiler
             // by the shortfall times cos(angle).
             if (Globals.bMinBurden)
             {
-                clsCoordinate drillHoleCoordinate, drillLocation;
+                clsCoordinate faceLocation, drillLocation;
 
                 drillLocation = new clsCoordinate();
-                drillHoleCoordinate = new clsCoordinate();
-                double inTheta;
+                faceLocation = new clsCoordinate();
+                double offsetChange;
                 foreach (clsShot shot in Shots)
                 {
                     currentDistance = Crest.Z - shot.Z;
                     if ((!StemAdjustOffset) | (StemAdjustOffset & currentDistance > StemDepth))
                     {
-                        drillHoleCoordinate = new clsCoordinate(0, shot.FaceY, shot.Z);
+                        faceLocation = new clsCoordinate(0, shot.FaceY, shot.Z);
                         if (CalcDHYZ(shot.FaceY, shot.Z, ref drillLocation))
                         {
-                            distance = DoCalcBurden(drillLocation, drillHoleCoordinate);
+                            distance = DoCalcBurden(drillLocation, faceLocation);
                             if (distance < BurdenGoal)
                             {
                                 //change so that offset is perpendicular to the burden line
-                                inTheta = Math.Cos(Trig.Radians(DrillAngle)) * Math.Abs(BurdenGoal - distance);
-                                if (drillHoleCoordinate.Y < drillLocation.Y)
+                                offsetChange = Math.Cos(Trig.Radians(DrillAngle)) * Math.Abs(BurdenGoal - distance);
+                                if (faceLocation.Y < drillLocation.Y)
                                 {
-                                    DrillOffset += inTheta;
-                                    DrillHoleCoordinate.Y += inTheta;
+                                    DrillOffset += offsetChange;
+                                    DrillHoleCoordinate.Y += offsetChange;
                                 }
                                 else
                                 {
-                                    DrillOffset -= inTheta;
-                                    DrillHoleCoordinate.Y -= inTheta;
+                                    DrillOffset -= offsetChange;
+                                    DrillHoleCoordinate.Y -= offsetChange;
                                 }
                             }
                         }
@@ -956,37 +956,37 @@ namespace FaceProfiler
         {
             double distance = 0;
             double shortestDistance = 32000;
-            double m = 0;
-            double b = 0;
+            double highestAngle = 0;
+            double lowestAngle = 0;
             double currentDistance = 0;
             double oldAngle = 0;
-            clsCoordinate drillHoleCoordinate = new clsCoordinate();
+            clsCoordinate faceLocation = new clsCoordinate();
             clsCoordinate drillLocation = new clsCoordinate();
 
             Shots.Sort(ShotComparer.SortOn.cSortOnZ, ShotComparer.SortDirection.cSortDescending);
             CalculateFaceY();
             CalcDrillParams(Burden);
             oldAngle = DrillAngle;
-            // b and m become the lower and upper ends of the allowed angle range, taken in whole
-            // increments that do not pass the maximum.
-            while (b - Globals.DrillAngleIncrement >= -Globals.MaxDrillAngle)
+            // lowestAngle and highestAngle become the ends of the allowed angle range, taken in
+            // whole increments that do not pass the maximum.
+            while (lowestAngle - Globals.DrillAngleIncrement >= -Globals.MaxDrillAngle)
             {
-                b = b - Globals.DrillAngleIncrement;
+                lowestAngle = lowestAngle - Globals.DrillAngleIncrement;
             }
 
-            while (m + Globals.DrillAngleIncrement <= Globals.MaxDrillAngle)
+            while (highestAngle + Globals.DrillAngleIncrement <= Globals.MaxDrillAngle)
             {
-                m = m + Globals.DrillAngleIncrement;
+                highestAngle = highestAngle + Globals.DrillAngleIncrement;
             }
 
             // Picks the step closest to the fitted angle, for example fitted 7.3 with steps of 5
             // gives 5. The snapped angle is not fed back into the offset.
-            for (double taccel = b; taccel <= m; taccel += Globals.DrillAngleIncrement)
+            for (double stepAngle = lowestAngle; stepAngle <= highestAngle; stepAngle += Globals.DrillAngleIncrement)
             {
-                currentDistance = Math.Abs(taccel - oldAngle);
+                currentDistance = Math.Abs(stepAngle - oldAngle);
                 if (currentDistance < shortestDistance)
                 {
-                    DrillAngle = taccel;
+                    DrillAngle = stepAngle;
                     shortestDistance = currentDistance;
                 }
             }
@@ -995,29 +995,29 @@ namespace FaceProfiler
             if (Globals.bMinBurden)
             {
                 drillLocation = new clsCoordinate();
-                double dblTheta;
+                double offsetChange;
                 foreach (clsShot shot in Shots)
                 {
                     currentDistance = Crest.Z - shot.Z;
                     if ((!StemAdjustOffset) || (StemAdjustOffset & (currentDistance > StemDepth)))
                     {
-                        drillHoleCoordinate = new clsCoordinate(0, shot.FaceY, shot.Z);
+                        faceLocation = new clsCoordinate(0, shot.FaceY, shot.Z);
                         if (CalcDHYZ(shot.FaceY, shot.Z, ref drillLocation))
                         {
-                            distance = DoCalcBurden(drillLocation, drillHoleCoordinate);
+                            distance = DoCalcBurden(drillLocation, faceLocation);
                             if (distance < Burden)
                             {
                                 //change so that offset is perpendicular to the burden line
-                                dblTheta = Math.Cos(Trig.Radians(DrillAngle)) * Math.Abs(Burden - distance);
-                                if (drillHoleCoordinate.Y < drillLocation.Y)
+                                offsetChange = Math.Cos(Trig.Radians(DrillAngle)) * Math.Abs(Burden - distance);
+                                if (faceLocation.Y < drillLocation.Y)
                                 {
-                                    DrillOffset += dblTheta;
-                                    DrillHoleCoordinate.Y += dblTheta;
+                                    DrillOffset += offsetChange;
+                                    DrillHoleCoordinate.Y += offsetChange;
                                 }
                                 else
                                 {
-                                    DrillOffset -= dblTheta;
-                                    DrillHoleCoordinate.Y -= dblTheta;
+                                    DrillOffset -= offsetChange;
+                                    DrillHoleCoordinate.Y -= offsetChange;
                                 }
                             }
                         }
@@ -1046,24 +1046,20 @@ namespace FaceProfiler
             double distance = 0;
             double U = 0;
             double V = 0;
-            double Y = 0;
-            double Z = 0;
-            double Z1 = 0;
-            double Y1 = 0;
-            double Y2 = 0;
-            double Z2 = 0;
-            Y2 = FaceIY;
-            Z = FaceIZ;
-            Y = DrillHoleCoordinate.Y;
-            Z1 = DrillHoleCoordinate.Z;
+            double collarY = 0;
+            double collarZ = 0;
+            double endY = 0;
+            double endZ = 0;
+            collarY = DrillHoleCoordinate.Y;
+            collarZ = DrillHoleCoordinate.Z;
             // The 600× length makes the segment long enough to reach any face point in practice.
-            Y1 = HoleY(600 * FaceHeight);
-            Z2 = HoleZ(600 * FaceHeight);
-            distance = Math.Sqrt(Math.Pow(Y1 - Y, 2) + Math.Pow(Z2 - Z1, 2));
-            U = ((Z1 - Z) * (Z1 - Z2) - (Y - Y2) * (Y1 - Y)) / Math.Pow(distance, 2);
-            V = ((Z1 - Z) * (Y1 - Y) - (Y - Y2) * (Z2 - Z1)) / Math.Pow(distance, 2);
-            result.Y = Y + U * (Y1 - Y);
-            result.Z = Z1 + U * (Z2 - Z1);
+            endY = HoleY(600 * FaceHeight);
+            endZ = HoleZ(600 * FaceHeight);
+            distance = Math.Sqrt(Math.Pow(endY - collarY, 2) + Math.Pow(endZ - collarZ, 2));
+            U = ((collarZ - FaceIZ) * (collarZ - endZ) - (collarY - FaceIY) * (endY - collarY)) / Math.Pow(distance, 2);
+            V = ((collarZ - FaceIZ) * (endY - collarY) - (collarY - FaceIY) * (endZ - collarZ)) / Math.Pow(distance, 2);
+            result.Y = collarY + U * (endY - collarY);
+            result.Z = collarZ + U * (endZ - collarZ);
             if (U < -0.0001 | U > 1 | double.IsNaN(U) | double.IsNaN(V))
             {
                 status = false;

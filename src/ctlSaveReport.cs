@@ -200,8 +200,8 @@ namespace FaceProfiler
  */
 		protected void WriteJobReport(bool bSpreadsheetFormat, string strFileName, string strOutputFile)
 		{
-			double sngBurden = 0;
-			double sngDepth = 0;
+			double dblBurden = 0;
+			double dblDepth = 0;
 			DataRow dsRow = null;
             DataTable burdenDataTable = null;
 
@@ -295,22 +295,22 @@ namespace FaceProfiler
 					dsRow = burdenDataTable.Rows[x - 1];
 					// Column 0 must always convert to a number. Only column 1 may hold the
 					// undefined marker.
-					sngDepth = System.Convert.ToDouble(dsRow[0]);
+					dblDepth = System.Convert.ToDouble(dsRow[0]);
 
 					// Rows whose burden is blank or matches the undefined text (ignoring case and
 					// surrounding spaces) are written as undefined instead of being converted to a
 					// number.
 					if (Convert.ToString(dsRow[1]).Length > 0 && !Convert.ToString(dsRow[1]).Trim().ToUpper().Equals(Strings.TXT_UNDEF.ToUpper()))
 					{
-						sngBurden = System.Convert.ToDouble(dsRow[1]);
+						dblBurden = System.Convert.ToDouble(dsRow[1]);
 						if (bSpreadsheetFormat)
 						{
-							strProfileReport = FormatNum(sngDepth) + "," + FormatNum(sngBurden);
+							strProfileReport = FormatNum(dblDepth) + "," + FormatNum(dblBurden);
 							strProfileReport += "," + System.Convert.ToString(dsRow["Note"]);
 						}
 						else
 						{
-							strProfileReport = reportColumns[(int)bcolHeading.bcolDepth].paddedValue(FormatNum(sngDepth)) + reportColumns[(int)bcolHeading.bcolBurden].paddedValue(FormatNum(sngBurden)) + "   " + System.Convert.ToString(dsRow["Note"]);
+							strProfileReport = reportColumns[(int)bcolHeading.bcolDepth].paddedValue(FormatNum(dblDepth)) + reportColumns[(int)bcolHeading.bcolBurden].paddedValue(FormatNum(dblBurden)) + "   " + System.Convert.ToString(dsRow["Note"]);
 						}
 
 					}
@@ -320,11 +320,11 @@ namespace FaceProfiler
 						{
 							// Undefined spreadsheet rows carry no note column, so they have one
 							// field fewer than defined rows.
-							strProfileReport = FormatNum(sngDepth) + "," + Strings.TXT_UNDEF;
+							strProfileReport = FormatNum(dblDepth) + "," + Strings.TXT_UNDEF;
 						}
 						else
 						{
-                            strProfileReport = reportColumns[(int)bcolHeading.bcolDepth].paddedValue(FormatNum(sngDepth)) + reportColumns[(int)bcolHeading.bcolBurden].paddedValue(Strings.TXT_UNDEF) + "   " + System.Convert.ToString(dsRow["Note"]);
+                            strProfileReport = reportColumns[(int)bcolHeading.bcolDepth].paddedValue(FormatNum(dblDepth)) + reportColumns[(int)bcolHeading.bcolBurden].paddedValue(Strings.TXT_UNDEF) + "   " + System.Convert.ToString(dsRow["Note"]);
                         }
 					}
 
@@ -566,7 +566,7 @@ namespace FaceProfiler
             {
                 Globals.Profile = Globals.SelectedProfiles[i];
                 Globals.Profile.CalculateFaceY();
-                double sngSaveDepthIncrement = Globals.Profile.DepthIncrement;
+                double dblSaveDepthIncrement = Globals.Profile.DepthIncrement;
 
                 // Calculate summary diagram DI variable, round up or down to nearest half way point.
                 Globals.Profile.DepthIncrement = ((Globals.Profile.FaceHeight + Globals.Profile.SubDrill) / 12);    
@@ -585,7 +585,7 @@ namespace FaceProfiler
                 Globals.frmMain.LoadBurdenDT();
 
                 // Put it back.
-                Globals.Profile.DepthIncrement = sngSaveDepthIncrement;
+                Globals.Profile.DepthIncrement = dblSaveDepthIncrement;
 
                 tupleRet = Plotting.DoSummaryBMP();
                 bmp = tupleRet.Item2;

@@ -803,8 +803,8 @@ namespace FaceProfiler
             clsDepthBurden oDB = null;
             clsDBEntry oDBEntry = null;
             double Burden;
-            int Mod1Len;
-            int Mod2Len;
+            int DepthCellWidth;
+            int BurdenCellWidth;
             double Depth;
             double Offset;
             clsCoordinate Drill = new clsCoordinate();
@@ -817,7 +817,7 @@ namespace FaceProfiler
             double Min = 9e99;
             DataRow MinDR = null;
             // Add toe row
-            clsCoordinate CrateToeCoordinate = null;
+            clsCoordinate ToeCoordinate = null;
             string Note;
             double ToeDepth = 0;
             clsCoordinate ClosestToeXY = new clsCoordinate();
@@ -833,10 +833,10 @@ namespace FaceProfiler
 
                 // Toe point used for the added toe row. With toe height active, its Y comes from
                 // the face at the toe.
-                CrateToeCoordinate = new clsCoordinate(0, Globals.Profile.Toe.Y, Globals.Profile.Toe.Z);
+                ToeCoordinate = new clsCoordinate(0, Globals.Profile.Toe.Y, Globals.Profile.Toe.Z);
 
                 if (Globals.Profile.ToeHeightActive)
-                    CrateToeCoordinate.Y = Globals.Profile.Toe.FaceY;
+                    ToeCoordinate.Y = Globals.Profile.Toe.FaceY;
 
                 // ToeDepth stays 0 when no drill-hole point near the toe is found.
                 if (Globals.Profile.CalcDHYZ(Globals.Profile.Toe.Y, Globals.Profile.Toe.Z, ref ClosestToeXY))
@@ -904,8 +904,8 @@ namespace FaceProfiler
                 dtbl.Clear();
 
                 // Both columns are padded to 75 pixels.
-                Mod1Len = 75;
-                Mod2Len = 75;
+                DepthCellWidth = 75;
+                BurdenCellWidth = 75;
                 DataRow dr = dtbl.NewRow();
 
                 BoreDepth = Globals.Profile.BoreDepth(Globals.Profile.Toe.Z);
@@ -919,7 +919,7 @@ namespace FaceProfiler
                 do
                 {
                     dr = dtbl.NewRow();
-                    dr["Depth"] = CellString(Depth, Mod1Len);
+                    dr["Depth"] = CellString(Depth, DepthCellWidth);
                     // The first row is the collar when an active drill shot exists. Otherwise it
                     // is the crest, and its burden is the drill offset.
                     if (Depth == 0)
@@ -930,11 +930,11 @@ namespace FaceProfiler
 
                             // Write 0.0 value for crest burden if drill shot is at or above crest
                             if (Globals.Profile.DrillShot.Z > Globals.Profile.Crest.Z)
-                                dr["Burden"] = CellString(0f, Mod2Len);
+                                dr["Burden"] = CellString(0f, BurdenCellWidth);
                         }
                         else
                         {
-                            dr["Burden"] = CellString(Globals.Profile.DrillOffset, Mod2Len);
+                            dr["Burden"] = CellString(Globals.Profile.DrillOffset, BurdenCellWidth);
                             dr["Note"] = Strings.TXT_CREST;
                         }
                         if (Globals.Profile.StemDepth > 0)
@@ -1003,7 +1003,7 @@ namespace FaceProfiler
                         {
                             // Is it above the toe and below the crest?
                             Burden = Globals.Profile.DoCalcBurden(Drill, FaceXYH);
-                            dr["Burden"] = CellString(Burden, Mod2Len);
+                            dr["Burden"] = CellString(Burden, BurdenCellWidth);
                         }
 
                         // is it above the crest?
@@ -1013,7 +1013,7 @@ namespace FaceProfiler
                                  Drill.Z > Globals.Profile.Toe.Z)
                         {
                             Burden = Depth > 0 ? Globals.Profile.DoCalcBurden(Drill, FaceXYH) : 0;
-                            dr["Burden"] = CellString(Burden, Mod2Len);
+                            dr["Burden"] = CellString(Burden, BurdenCellWidth);
                             dr["FaceY"] = FaceXYH.Y.ToString();
                             dr["FaceZ"] = FaceXYH.Z.ToString();
                             dr["DrillY"] = Drill.Y.ToString();
@@ -1024,7 +1024,7 @@ namespace FaceProfiler
                             // NaN marks an undefined burden. UpdateMinMaxBurdens skips it, and the
                             // DB copy keeps it as NaN.
                             Burden = Double.NaN;
-                            dr["Burden"] = CellString(Strings.TXT_UNDEF, Mod2Len);
+                            dr["Burden"] = CellString(Strings.TXT_UNDEF, BurdenCellWidth);
                         }
                     }
                     else
@@ -1033,7 +1033,7 @@ namespace FaceProfiler
                         if (bFound2 && (Drill.Z > Globals.Profile.Toe.Z))
                         {
                             Burden = Globals.Profile.DoCalcBurden(Drill, FaceXY);
-                            dr["Burden"] = CellString(Burden, Mod2Len);
+                            dr["Burden"] = CellString(Burden, BurdenCellWidth);
                             dr["FaceY"] = FaceXY.Y.ToString();
                             dr["FaceZ"] = FaceXY.Z.ToString();
                             dr["DrillY"] = Drill.Y.ToString();
@@ -1047,7 +1047,7 @@ namespace FaceProfiler
                                             : Globals.Profile.Crest.Y)))
                             {
                                 Burden = Globals.Profile.DoCalcBurden(Drill, FaceXY);
-                                dr["Burden"] = CellString(Burden, Mod2Len);
+                                dr["Burden"] = CellString(Burden, BurdenCellWidth);
                                 dr["FaceY"] = FaceXY.Y.ToString();
                                 dr["FaceZ"] = FaceXY.Z.ToString();
                                 dr["DrillY"] = Drill.Y.ToString();
@@ -1060,7 +1060,7 @@ namespace FaceProfiler
                             {
                                 clsCoordinate CrestCoordinate = Globals.Profile.Crest.getCoordinate();
                                 Burden = Globals.Profile.DoCalcBurden(Drill, CrestCoordinate);
-                                dr["Burden"] = CellString(Burden, Mod2Len);
+                                dr["Burden"] = CellString(Burden, BurdenCellWidth);
                                 dr["FaceY"] = CrestCoordinate.Y.ToString();
                                 dr["FaceZ"] = CrestCoordinate.Z.ToString();
                                 dr["DrillY"] = Drill.Y.ToString();
@@ -1114,13 +1114,13 @@ namespace FaceProfiler
                             dr.BeginEdit();
                             // Toe burden is measured from the drill-hole point closest to the toe
                             // to the toe point chosen above.
-                            Burden = Globals.Profile.DoCalcBurden(ClosestToeXY, CrateToeCoordinate);
+                            Burden = Globals.Profile.DoCalcBurden(ClosestToeXY, ToeCoordinate);
                             UpdateMinMaxBurdens(ref Burden, ref dr, ref Min, ref MinDR, ref Max, ref MaxDR);
-                            dr["Depth"] = CellString(ToeDepth, Mod1Len);
-                            dr["Burden"] = CellString(Burden, Mod2Len);
+                            dr["Depth"] = CellString(ToeDepth, DepthCellWidth);
+                            dr["Burden"] = CellString(Burden, BurdenCellWidth);
                             dr["Note"] = Strings.TXT_TOE;
-                            dr["FaceY"] = CrateToeCoordinate.Y.ToString();
-                            dr["FaceZ"] = CrateToeCoordinate.Z.ToString();
+                            dr["FaceY"] = ToeCoordinate.Y.ToString();
+                            dr["FaceZ"] = ToeCoordinate.Z.ToString();
                             dr["FaceYH"] = FaceXYH.Y.ToString();
                             dr["FaceZH"] = FaceXYH.Z.ToString();
                             dr["DrillY"] = ClosestToeXY.Y.ToString();
