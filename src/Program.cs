@@ -41,7 +41,7 @@ namespace FaceProfiler
             }
             catch (Exception ex)
             {
-                MessageBox.Show("FaceProfiler cannot run from a network drive.", ex.Message.ToString(),
+                MessageBox.Show("FaceProfiler cannot run from a network drive.", ex.Message,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }

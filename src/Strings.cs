@@ -39,11 +39,11 @@ namespace FaceProfiler
 		/// </summary>
 		public static String fpS(String strKey)
 		{
-			String sKey = "";
+			String sText = "";
 			
 			if (dct.ContainsKey(strKey))
 			{
-				sKey = System.Convert.ToString(dct[strKey]);
+				sText = System.Convert.ToString(dct[strKey]);
 			}
 			else
 			{
@@ -52,9 +52,9 @@ namespace FaceProfiler
 				MessageBox.Show("Missing Msg:\n" + strKey);
 				// The visible placeholder makes an untranslated label easy to spot on screen. An
 				// empty string would leave the control blank.
-				sKey = "****";
+				sText = "****";
 			}
-			return sKey;
+			return sText;
 		}
 
 		// Loads local strings xml-file into memory-resident Hashtable.

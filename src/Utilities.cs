@@ -436,7 +436,7 @@ namespace FaceProfiler
                 if (fieldInfo[i].Name == Value)
                 {
                     // Field order from GetFields is not guaranteed to be declaration order.
-                    return (Convert.ToInt64(i));
+                    return i;
                 }
             }
             return 0;
@@ -486,11 +486,8 @@ namespace FaceProfiler
         /// <returns></returns>
         public static String UnitsString()
         {
-            String strResult;
-
-            strResult = Strings.TXT_UNITS + ": " + (LaserData.Meters ? Strings.OPT_METERS : Strings.OPT_FEET) +
+            return Strings.TXT_UNITS + ": " + (LaserData.Meters ? Strings.OPT_METERS : Strings.OPT_FEET) +
                              ", " + (LaserData.Grads ? Strings.OPT_GRADS : Strings.OPT_DEGREES);
-            return strResult;
         }
 
         /// <summary>
